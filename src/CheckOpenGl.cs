@@ -1,0 +1,31 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class CheckOpenGl : MonoBehaviour
+{
+	
+	private float deltaTime = 0.0f;
+	public float yy;
+	public float FPS;
+	public string Resolutionn;
+	
+	public void Start ()
+	{
+		Resolution[] resolutions = Screen.resolutions;
+		Debug.Log (resolutions);
+		foreach (Resolution resolution in resolutions)
+		Resolutionn = RuntimeServices.op_Addition (RuntimeServices.op_Addition (resolution.width, "x"), resolution.height);
+		
+		// Switches to the first listed resolution in fullscreen.
+		Screen.SetResolution (resolutions[0].width, resolutions[0].height, true);
+	}
+	
+	
+	public void OnGUI ()
+	{
+		// deltaTime is never updated from 0 here, so this divides by zero.
+		FPS = 1.0f / deltaTime;
+		GUI.Button (new Rect (5, yy, 400, 20), RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Res:", Resolutionn), "  GraphicRam:"), SystemInfo.graphicsMemorySize), "  FPS:"), FPS));
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class FirstCamera : MonoBehaviour
+{
+    public GameObject Player;
+    
+    public GameObject Obelisk;
+    
+    public GameObject Police1;
+    
+    public GameObject Cinema;
+    
+    public bool CheckVase;
+    
+    private bool once;
+
+    /// <summary>
+    /// Polls every 0.2 s until the cutscene has fired once or the Obelisk object is gone. The
+    /// player must stand within 1 unit of the Obelisk on x, and either CheckVase is set or Police1
+    /// is within 2 units of x = -5.266.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        bool acc = true;
+
+        while (!once)
+        {
+            if ((bool) Obelisk)
+                if (!(Mathf.Abs(Player.transform.position.x - Obelisk.transform.position.x) >= 1))
+                    if (CheckVase == acc || !(Mathf.Abs(Police1.transform.position.x - -5.266f) >= 2))
+                        if (((PointGo2) Player.GetComponent(typeof (PointGo2))).AnimBool == acc)
+                        {
+                            ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = true;
+                            ((Animator) Player.GetComponent(typeof (Animator))).SetInteger("Position", 102);
+                            // Snaps the player to a fixed x and sets a fixed negative x scale, so
+                            // the cutscene always starts from the same pose and facing.
+                            float x;
+                            float a = x = -4.966f;
+                            Vector3 y;
+                            Vector3 b = y = Player.transform.position;
+                            float z;
+                            b.x = z = a;
+                            Vector3 aa;
+                            Player.transform.position = aa = b;
+                            float _as;
+                            float g = _as = -0.09530669f;
+                            Vector3 bb;
+                            Vector3 h = bb = Player.transform.localScale;
+                            float by;
+                            h.x = by = g;
+                            Vector3 _do;
+                            Player.transform.localScale = _do = h;
+                            Cinema.SetActive(true);
+                            // Set only after the cutscene starts, so the loop ends and the
+                            // cutscene never fires twice.
+                            once = true;
+                        }
+
+            // If the Obelisk has been destroyed, polling stops for good and this cutscene never
+            // plays.
+            if (!(bool) Obelisk)
+                once = true;
+            yield return new WaitForSeconds(0.2f);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

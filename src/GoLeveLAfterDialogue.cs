@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class GoLeveLAfterDialogue : MonoBehaviour
+{
+    public string LevelToGo;
+
+    /// <summary>
+    /// Checks every 0.2 s and loads LevelToGo once the sibling Dialogue reports Finished.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        bool acc = true;
+
+        while (true)
+        {
+            if (((Dialogue) GetComponent(typeof (Dialogue))).Finished == acc)
+                Application.LoadLevel(LevelToGo);
+            yield return new WaitForSeconds(0.2f);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,79 @@
+using Boo.Lang.Runtime;
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class GuardFloor2 : MonoBehaviour
+{
+    public GameObject Player;
+    
+    public GameObject Cinema;
+    
+    public GameObject Timer;
+    
+    public GameObject Brick;
+    
+    public float Speed;
+    
+    private bool once;
+
+    /// <summary>
+    /// Triggers the chase once, when the timer has not finished and Brick has been destroyed.
+    /// Player movement is then locked.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        while (!once)
+        {
+            if (!((AlisterCounter) Timer.GetComponent(typeof (AlisterCounter))).TimeFinished && !(bool) Brick)
+            {
+                ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = true;
+                once = true;
+            }
+
+            yield return new WaitForSeconds(0.2f);
+        }
+    }
+
+    /// <summary>
+    /// Moves left at Speed until within 1 unit of the player on x, then starts the catch cutscene
+    /// and stops chasing.
+    /// </summary>
+    public virtual void Update()
+    {
+        bool on = true;
+        if (once == on)
+        {
+            float a;
+            Vector3 b;
+            float g;
+            Vector3 h;
+            if (!(transform.position.x <= Player.transform.position.x + 1))
+            {
+                ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 5);
+                a = -0.1115915f;
+                b = transform.localScale;
+                float r;
+                b.x = r = a;
+                Vector3 x;
+                transform.localScale = x = b;
+                g = transform.position.x - Speed*Time.deltaTime;
+                h = transform.position;
+                float z;
+                h.x = z = g;
+                Vector3 aa;
+                transform.position = aa = h;
+            }
+            else
+            {
+                Cinema.SetActive(true);
+                once = false;
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
