@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's walker: a tap sets the target x through MainCamera's camera and the player walks
+/// there at speed, facing the way it walks.
+/// </summary>
+[System.Serializable]
+public class PointGo2 : MonoBehaviour
+{
+	public GameObject MainCamera;
+	public float speed = 1;
+	public bool DisableWalking;
+	public bool FacingRight = true;
+	public bool MidAnimation = true;
+	public bool AnimBool;
+	public int cutanim;
+
+	float TargetX;
+
+	public void Start ()
+	{
+		TargetX = transform.position.x;
+	}
+
+	public void Update ()
+	{
+		Animator anim = GetComponent<Animator>();
+		if (anim) anim.SetInteger("cutanim", cutanim);
+
+		// A locked player stops where he stands and ignores taps.
+		if (DisableWalking)
+			TargetX = transform.position.x;
+		else if (Input.GetMouseButtonDown(0))
+			TargetX = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(Input.mousePosition).x;
+
+		bool walking = TargetX != transform.position.x;
+		if (walking)
+		{
+			FacingRight = TargetX > transform.position.x;
+			Vector3 scale = transform.localScale;
+			scale.x = FacingRight ? Mathf.Abs(scale.x) : -Mathf.Abs(scale.x);
+			transform.localScale = scale;
+			transform.position = new Vector3(Mathf.MoveTowards(transform.position.x, TargetX, speed * Time.deltaTime), transform.position.y, transform.position.z);
+		}
+
+		// Movement goes to the Animator only when walking starts or stops.
+		if (walking != AnimBool && anim) anim.SetInteger("Movement", walking ? 1 : 0);
+		AnimBool = walking;
+		MidAnimation = !walking;
+	}
+}
