@@ -14,25 +14,16 @@ public class CamFollowControl : MonoBehaviour
 
     public virtual void Update()
     {
-        // varr is the distance scaled down by varr2, so distance/varr equals varr2 whenever the
-        // distance is nonzero; MaxZoom is effectively varr2.
+        // The zoom follows the distance scaled down by varr2.
         varr = Mathf.Abs(
             DestinationObj.transform.position.x -
             MainCam.transform.position.x) /
             varr2;
 
         ((CameraFollow)MainCam.GetComponent(typeof(CameraFollow)))
-            .MaxZoom =
-                Mathf.Abs(
-                    DestinationObj.transform.position.x -
-                    MainCam.transform.position.x) /
-                    varr;
+            .MaxZoom = varr;
 
-        Debug.Log(
-            Mathf.Abs(
-                DestinationObj.transform.position.x -
-                MainCam.transform.position.x) /
-                varr);
+        Debug.Log(varr);
     }
 
     public virtual void Main() {}

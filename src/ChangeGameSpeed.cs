@@ -12,8 +12,7 @@ public class ChangeGameSpeed : MonoBehaviour
         // Pitch follows timeScale so audio speeds up or slows down with the game.
         if (Input.GetKeyDown(KeyCode.Space) || ChangeSpeed == FucBool) { if (audio) audio.pitch = GameSpeed; Time.timeScale = GameSpeed; }
         if (Input.GetKeyDown(KeyCode.RightArrow)) GameSpeed += 1;
-        // This runs after the first check in the same frame, so with ChangeSpeed false, speed is
-        // always forced back to 1.
-        if (Input.GetKeyUp(KeyCode.Space) || !ChangeSpeed) {if (audio) audio.pitch = 1; Time.timeScale = 1;} 
+        // Releasing Space restores speed 1 unless ChangeSpeed keeps GameSpeed on.
+        if (Input.GetKeyUp(KeyCode.Space) && !ChangeSpeed) {if (audio) audio.pitch = 1; Time.timeScale = 1;} 
     }
 }

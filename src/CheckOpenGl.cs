@@ -22,9 +22,14 @@ public class CheckOpenGl : MonoBehaviour
 	}
 	
 	
+	public void Update ()
+	{
+		// Moving average of the frame time, as ResolutionChanger smooths it.
+		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
+	}
+	
 	public void OnGUI ()
 	{
-		// deltaTime is never updated from 0 here, so this divides by zero.
 		FPS = 1.0f / deltaTime;
 		GUI.Button (new Rect (5, yy, 400, 20), RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Res:", Resolutionn), "  GraphicRam:"), SystemInfo.graphicsMemorySize), "  FPS:"), FPS));
 	}
