@@ -26,6 +26,17 @@ public abstract class Scene
         return g;
     }
 
+    protected static GameObject Off(string name)
+    {
+        var g = Go(name);
+        g.SetActive(false);
+        return g;
+    }
+
+    protected static bool Playing(string item) => Engine.Find("AudioController/" + item) is GameObject g && g.GetComponent<AudioSource>().isPlaying;
+
+    protected static int Pos(Component c) => c.GetComponent<Animator>().GetInteger("Position");
+
     protected static T Make<T>(float x = 0, float y = 0) where T : Component => Go(typeof(T).Name, x, y).AddComponent<T>();
 
     protected static void Press(float x, float y) => Engine.Press(400 + 48 * x, 240 + 48 * y);
