@@ -35,7 +35,8 @@ public abstract class Scene
 
     protected static bool Playing(string item) => Engine.Find("AudioController/" + item) is GameObject g && g.GetComponent<AudioSource>().isPlaying;
 
-    protected static int Pos(Component c) => c.GetComponent<Animator>().GetInteger("Position");
+    protected static int Pos(Component c) => Pos(c.gameObject);
+    protected static int Pos(GameObject g) => g.GetComponent<Animator>().GetInteger("Position");
 
     protected static T Make<T>(float x = 0, float y = 0) where T : Component => Go(typeof(T).Name, x, y).AddComponent<T>();
 
