@@ -16,11 +16,7 @@ public class PointGo2 : MonoBehaviour
 	public int cutanim;
 
 	float TargetX;
-
-	public void Start ()
-	{
-		TargetX = transform.position.x;
-	}
+	bool Walking;
 
 	public void Update ()
 	{
@@ -29,12 +25,14 @@ public class PointGo2 : MonoBehaviour
 
 		// A locked player stops where he stands and ignores taps.
 		if (DisableWalking)
-			TargetX = transform.position.x;
+			Walking = false;
 		else if (Input.GetMouseButtonDown(0))
+		{
 			TargetX = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(Input.mousePosition).x;
+			Walking = true;
+		}
 
-		bool walking = TargetX != transform.position.x;
-		if (walking)
+		if (Walking && TargetX != transform.position.x)
 		{
 			FacingRight = TargetX > transform.position.x;
 			Vector3 scale = transform.localScale;
@@ -42,10 +40,11 @@ public class PointGo2 : MonoBehaviour
 			transform.localScale = scale;
 			transform.position = new Vector3(Mathf.MoveTowards(transform.position.x, TargetX, speed * Time.deltaTime), transform.position.y, transform.position.z);
 		}
+		Walking = Walking && TargetX != transform.position.x;
 
 		// Movement goes to the Animator only when walking starts or stops.
-		if (walking != AnimBool && anim) anim.SetInteger("Movement", walking ? 1 : 0);
-		AnimBool = walking;
-		MidAnimation = !walking;
+		if (Walking != AnimBool && anim) anim.SetInteger("Movement", Walking ? 1 : 0);
+		AnimBool = Walking;
+		MidAnimation = !Walking;
 	}
 }
