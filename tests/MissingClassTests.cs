@@ -96,12 +96,9 @@ public class MissingClassTests : Scene
     [Fact]
     public void TouchPauseMenu_StopsTimeAndFlashLightsButtonIsDeadWhilePaused()
     {
-        var menu = cam.AddComponent<TouchPauseMenu>();
-        var torch = Player().AddComponent<FlashLight>();
+        var torch = Torch(Player());
+        var menu = cam.GetComponent<TouchPauseMenu>();
         torch.UseTorchAbility = true;
-        torch.Darkness = Go("Darkness");
-        torch.TorchLight = Go("TorchLight");
-        torch.TorchDark = Go("TorchDark");
         Click(756, 44);
         Assert.True(menu.isPaused);
         Assert.Equal(0, Time.timeScale);

@@ -69,6 +69,17 @@ public abstract class Scene
         return p;
     }
 
+    /// <summary>A FlashLight on the player, with the pause menu on the camera that it reads.</summary>
+    protected FlashLight Torch(GameObject player)
+    {
+        cam.AddComponent<TouchPauseMenu>();
+        var f = player.AddComponent<FlashLight>();
+        f.Darkness = Go("Darkness");
+        f.TorchLight = Go("TorchLight");
+        f.TorchDark = Go("TorchDark");
+        return f;
+    }
+
     protected static T Touchable<T>(float x = 0, float y = 0) where T : Component
     {
         var t = Make<T>(x, y);

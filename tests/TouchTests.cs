@@ -6,11 +6,9 @@ public class TouchTests : Scene
     [Fact]
     public void FlashLight_DarkRoomLocksWalkingUntilTheTorchIsOnAndAFaultyButtonDoesNothing()
     {
-        cam.AddComponent<TouchPauseMenu>();
         var p = Player();
-        var f = p.AddComponent<FlashLight>();
+        var f = Torch(p);
         f.UseTorchAbility = f.IsItDark = f.ButtonNotWorking = true;
-        f.Darkness = Go("Darkness"); f.TorchLight = Go("TorchLight"); f.TorchDark = Go("TorchDark");
         Click(44, 442);
         Assert.False(f.TorchIsOn); Assert.True(p.GetComponent<PointGo2>().DisableWalking); Assert.True(f.TorchDark.activeSelf);
         f.ButtonNotWorking = false;
