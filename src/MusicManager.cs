@@ -43,7 +43,7 @@ public class MusicManager : MonoBehaviour {
 				
 				SoundSource2 = (AudioSource)gameObject.AddComponent (typeof(AudioSource));
 				
-				SoundSource2.audio.volume = MizaneSeda;
+				SoundSource2.volume = MizaneSeda;
 				
 				SoundSource2.loop = true;
 	}

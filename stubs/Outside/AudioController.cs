@@ -33,7 +33,7 @@ public static class AudioController
     {
         AudioSource s = Source(audioID);
         s.volume = volume;
-        s.GetComponent<Runner>().StartCoroutine(Start(s, delay));
+        Restart(s, Start(s, delay));
     }
 
     static IEnumerator Start(AudioSource s, float delay)
@@ -47,7 +47,15 @@ public static class AudioController
     public static void Stop(string audioID, float fadeOut)
     {
         AudioSource s = Source(audioID);
-        s.GetComponent<Runner>().StartCoroutine(Fade(s, fadeOut));
+        Restart(s, Fade(s, fadeOut));
+    }
+
+    // A new Play or Stop of an item ends its pending delay or fade.
+    static void Restart(AudioSource s, IEnumerator routine)
+    {
+        var runner = s.GetComponent<Runner>();
+        Engine.StopCoroutines(runner);
+        runner.StartCoroutine(routine);
     }
 
     static IEnumerator Fade(AudioSource s, float fadeOut)

@@ -191,6 +191,7 @@ namespace UnityEngine
         public Component GetComponent(string type) => gameObject.GetComponent(type);
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
+        public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 
         public Camera camera => GetComponent<Camera>();
         public Animation animation => GetComponent<Animation>();
