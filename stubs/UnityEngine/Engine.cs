@@ -90,7 +90,6 @@ namespace UnityEngine
         {
             FlushAwake();
             frameCount++;
-            timeScale = Time.timeScale;
             deltaTime = FrameTime * timeScale;
             time += deltaTime;
             Input.BeginFrame();

@@ -51,7 +51,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject clone = Clone(source, map);
             foreach (var pair in map)
-                if (pair.Key is Behaviour || pair.Key is Renderer) CopyFields(pair.Key, pair.Value, map);
+                if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
             foreach (var pair in map)
@@ -64,6 +64,7 @@ namespace UnityEngine
             for (var t = from.GetType(); t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
+                    if (f.IsInitOnly) continue;
                     object v = f.GetValue(from);
                     if (v is Object o && map.ContainsKey(o)) v = map[o];
                     f.SetValue(to, v);
