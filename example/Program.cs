@@ -34,6 +34,7 @@ float[] numbers = args.Select(a => float.Parse(a, CultureInfo.InvariantCulture))
 if (numbers.Length < 2) numbers = new[] { 700f, 240f };
 var active = new Dictionary<GameObject, bool>();
 string level = Application.loadedLevelName;
+bool soundReported = false;
 
 for (int i = 0; i + 1 < numbers.Length; i += 2)
 {
@@ -51,13 +52,13 @@ for (int i = 0; i + 1 < numbers.Length; i += 2)
                 Console.WriteLine($"  {g.name} turned {(g.activeSelf ? "active" : "inactive")}");
             if (g) active[g] = g.activeSelf;
         }
-        var played = new[] { "secretpic" }.Select(n => Engine.Find("AudioController/" + n)).Where(g => g && g.GetComponent<AudioSource>().isPlaying);
-        foreach (var g in played.Where(g => !active.ContainsKey(g)))
+        var sound = Engine.Find("AudioController/secretpic");
+        if (!soundReported && sound && sound.GetComponent<AudioSource>().isPlaying)
         {
-            Console.WriteLine($"  audio {g.name.Substring(16)} playing");
-            active[g] = true;
+            Console.WriteLine("  audio secretpic playing");
+            soundReported = true;
         }
         if (Application.loadedLevelName != level) Console.WriteLine($"  level {level = Application.loadedLevelName} loaded");
     }
 }
-Console.WriteLine(Engine.Logs.Count == 0 ? "no errors logged" : string.Join(Environment.NewLine, Engine.Logs));
+Console.WriteLine(Engine.Logs.Count == 0 ? "nothing logged" : string.Join(Environment.NewLine, Engine.Logs));

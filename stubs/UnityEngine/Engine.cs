@@ -108,7 +108,7 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Live() =>
-            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Alive).ToList();
+            objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Alive).ToList();
 
         static bool Alive(Behaviour b) => b && b.awoken && b.enabled && b.gameObject.activeInHierarchy;
 
