@@ -45,7 +45,7 @@ for (int i = 0; i + 1 < numbers.Length; i += 2)
     for (int half = 1; half <= 8; half++)
     {
         Engine.Run(0.5f);
-        Console.WriteLine($"t={Time.time:F1}s player x={player.transform.position.x:F2} facing {(player.GetComponent<PointGo2>().FacingRight ? "right" : "left")} camera size {cam.GetComponent<Camera>().orthographicSize:F2}");
+        Console.WriteLine($"t={Time.time:F1}s player x={player.transform.position.x:F2} facing {(player.GetComponent<PointGo2>().FacingRight ? "left" : "right")} camera size {cam.GetComponent<Camera>().orthographicSize:F2}");
         foreach (var g in new[] { picture, secret, player })
         {
             if (g && active.TryGetValue(g, out bool was) && was != g.activeSelf)

@@ -22,6 +22,8 @@ public class Dialogue : MonoBehaviour
 
 	public void OnGUI ()
 	{
+		// Above the cutscene overlays, which draw at depth -1000.
+		GUI.depth = -1001;
 		if (!Finished && Current < Lines.Length)
 			GUI.Label(new Rect(0, Screen.height * 0.75f, Screen.width, Screen.height * 0.25f), Lines[Current]);
 	}

@@ -18,8 +18,9 @@ public class @IfTouchPlayAnimation : MonoBehaviour {
 		while(once==neue0) {
 			// Needs MidAnimation, the player within 0.5 units and at least one inventory item.
 			if(Player.GetComponent<PointGo2>().MidAnimation==neue0) if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>=0.5f)) if(Camera.main.GetComponent<Inventory>().item.Count>0) {
-				// Facing left from the right side plays AnimName1; facing right from the left side
-				// plays AnimName2. Other cases keep polling.
+				// Standing left of it and facing it (FacingRight false, toward larger x) plays
+				// AnimName1; standing right of it and facing it plays AnimName2. Other cases keep
+				// polling.
 				if(!(Player.GetComponent<PointGo2>().FacingRight)) if(!(Player.transform.position.x>=transform.position.x)) {
 					GetComponent<Animation>().Play(@AnimName1);
 					@once = false;

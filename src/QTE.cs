@@ -20,7 +20,8 @@ public class QTE : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-		// A press counts only while the prompt window is open.
+		// A tap counts as the press only while the prompt window is open.
+		if(Input.GetMouseButtonDown(0) && TimeToPushBtn == true) Pushed = true;
 		if(Pushed == true && TimeToPushBtn == true){
 			((Animator)GetComponent(typeof(Animator))).SetInteger("Position",0);
 			Time.timeScale = 1;

@@ -197,6 +197,7 @@ public class GameTests : Scene
         s.ChangeAbility = true;
         cam.AddComponent<TouchPauseMenu>();
         cam.AddComponent<CameraFollow>().Following = false;
+        Tap(1); Engine.Run(1.2f);
         Click(44, 442); Engine.Step();
         s.ReadyShoot(1);
         return s;
@@ -306,8 +307,7 @@ public class GameTests : Scene
     public void QTE_APressInTheWindowSucceeds()
     {
         var q = Qte();
-        q.Pushed = true;
-        Engine.Step();
+        Tap(0);
         q.QteEnd(5);
         Assert.True(q.Done); Assert.Equal(0, Pos(q)); Assert.Equal(1, Time.timeScale);
     }
@@ -317,8 +317,7 @@ public class GameTests : Scene
     {
         var q = Qte();
         q.QteEnd(5);
-        q.Pushed = true;
-        Engine.Step();
+        Tap(0);
         Assert.Equal(5, Pos(q)); Assert.Equal(0.1f, Time.timeScale); Assert.Equal(0, q.audio.volume);
     }
 

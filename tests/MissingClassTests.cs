@@ -21,7 +21,7 @@ public class MissingClassTests : Scene
         Assert.False(s.ObjToShow.activeSelf);
         Engine.Run(1.2f);
         Assert.Equal(2, p.transform.position.x, 3);
-        Assert.True(p.GetComponent<PointGo2>().FacingRight);
+        Assert.False(p.GetComponent<PointGo2>().FacingRight);
         Assert.Equal(0, p.GetComponent<Animator>().GetInteger("Movement"));
         Assert.True(s.ObjToShow.activeSelf);
         Assert.True(p.GetComponent<PointGo2>().DisableWalking);
@@ -33,7 +33,7 @@ public class MissingClassTests : Scene
         var walker = Player().GetComponent<PointGo2>();
         Tap(-1);
         Engine.Run(0.5f);
-        Assert.False(walker.FacingRight);
+        Assert.True(walker.FacingRight);
         Assert.True(walker.transform.localScale.x < 0);
         Assert.Equal(1, walker.GetComponent<Animator>().GetInteger("Movement"));
         walker.DisableWalking = true;
@@ -109,6 +109,8 @@ public class MissingClassTests : Scene
         Click(44, 442);
         Assert.True(torch.TorchIsOn);
         Assert.True(torch.TorchLight.activeSelf);
+        Engine.Run(1);
+        Assert.Equal(0, torch.transform.position.x);
     }
 
     [Fact]

@@ -81,6 +81,7 @@ public class StoryTests : Scene
         c.gameObject.AddComponent<Dialogue>().Lines = new[] { "Hi" };
         Engine.Run(2);
         Assert.True(c.CinemaCam.GetComponent<Camera>().enabled);
+        Assert.True(Engine.Drawn.Find(d => d.text == "Hi").depth < Engine.Drawn.Find(d => d.kind == "Texture").depth);
         Tap(0); Engine.Run(2);
         Assert.False(c.CinemaCam.GetComponent<Camera>().enabled); Assert.True(c.MainCamera.enabled);
         Assert.False(c.Player.GetComponent<PointGo2>().DisableWalking); Assert.Equal(0, c.Player.GetComponent<PointGo2>().cutanim);

@@ -47,13 +47,13 @@ public class TouchTests : Scene
         var inventory = cam.AddComponent<Inventory>();
         var a = Touchable<IfTouchPlayAnimation>(1);
         var anim = a.gameObject.AddComponent<Animation>();
-        a.Player = Player(1.3f).transform;
-        a.AnimName1 = "FallLeft"; a.AnimName2 = "FallRight";
+        a.Player = Player().transform;
+        a.AnimName1 = "FromLeft"; a.AnimName2 = "FromRight";
         Tap(0.8f); Engine.Run(1);
         Assert.Empty(anim.played);
         inventory.item.Add(Go("Stick"));
         Engine.Run(0.2f);
-        Assert.Equal("FallLeft", Assert.Single(anim.played));
+        Assert.Equal("FromLeft", Assert.Single(anim.played));
     }
 
     [Fact]
