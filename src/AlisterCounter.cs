@@ -18,7 +18,7 @@ public class AlisterCounter : MonoBehaviour
 
 	public void Update ()
 	{
-		int Sec = (int)(endTime - Time.time);
+		int Sec = Mathf.CeilToInt(endTime - Time.time);
 		if (Sec <= 0)
 		{
 			Sec = 0;

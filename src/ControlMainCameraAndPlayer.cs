@@ -40,10 +40,10 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
         while (AAA == false)
                 {
                 // Zooms in and lowers the camera by speed per step until the size is under 1.2 and
-                // the camera is below this object.
+                // the camera is at or below this object.
                 if (((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize > 1.1f ) ((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize -= speed;
                 if (MainCamera.transform.position.y > transform.position.y) MainCamera.transform.position = new Vector3(MainCamera.transform.position.x,MainCamera.transform.position.y - speed, MainCamera.transform.position.z);
-                if(!AAA) if(((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize < 1.2f ) if(MainCamera.transform.position.y < transform.position.y)
+                if(!AAA) if(((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize < 1.2f ) if(MainCamera.transform.position.y <= transform.position.y)
                             {
                             // BackToNormal runs separately, so this coroutine ends at once.
                             StartCoroutine( BackToNormal());                         

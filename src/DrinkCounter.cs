@@ -99,15 +99,14 @@ public class DrinkCounter : MonoBehaviour
 
 
 
-				// Truncation means the display shows 8 right after start and reaches 0 for the
-				// final second.
-				int Sec = (int)(endTime - Time.time)   ;
+				// Rounded up, so the display shows 9 right after start and reaches 0 at 9 s.
+				int Sec = Mathf.CeilToInt(endTime - Time.time)   ;
 
 
 
 
 
-				// Fires on every frame while Sec truncates to 0, not just once.
+				// Fires on every frame while Sec rounds up to 0, not just once.
 				if (Sec ==0) 
 
 				{

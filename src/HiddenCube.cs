@@ -32,7 +32,7 @@ public class HiddenCube : MonoBehaviour
 
     public HiddenCube()
     {
-        MaxTime = 1;
+        MaxTime = 1.5f;
         AudioName = "secret";
     }
 

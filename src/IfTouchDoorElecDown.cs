@@ -8,16 +8,17 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 	public GameObject Monster;
 	public GameObject ScaryGirl;
 	bool once;
+	bool cut;
 	
 	public @IfTouchDoorElecDown () {}
 	
 	/// <summary>
-	/// Each tap starts a fresh polling coroutine; the shared once flag stops them all once the
-	/// power cut has fired, so repeat taps never replay it.
+	/// Each tap starts a fresh polling coroutine; the cut flag stops them all once the power cut
+	/// has fired, so repeat taps never replay it.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown (){
 		var neue0 = true;
-		while(!(@once)) {
+		while(!(cut)) {
 			// The player must stand within 0.5 units of the door and be in MidAnimation before the
 			// cut triggers.
 			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==neue0) {
@@ -27,6 +28,7 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 				Player.GetComponent<FlashLight>().TorchIsOn = false;
 				@AudioController.Play("powerdown", (float) 1, (float) 0, (float) 0);
 				@once = true;
+				cut = true;
 			}
 			yield return new WaitForSeconds(0.1f);
 		}
@@ -46,6 +48,7 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 				Player.GetComponent<FlashLight>().IsItDark = true;
 				@AudioController.Play("powerdown", (float) 1, (float) 0, (float) 0);
 				@once = true;
+				cut = true;
 			}
 			yield return new WaitForSeconds(0.1f);
 		}

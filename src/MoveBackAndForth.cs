@@ -14,11 +14,13 @@ public class MoveBackAndForth : MonoBehaviour {
 	public float Speed;
 
 	/// <summary>
-	/// Each time the object becomes visible another loop starts alongside any running ones, and
-	/// each loop never ends.
+	/// The first time the object becomes visible the loop starts, and it never ends; Ok keeps a
+	/// later return into view from starting another.
 	/// </summary>
 	IEnumerator OnBecameVisible () {
 		bool ok = true;
+		if (!Ok) yield break;
+		Ok = false;
 
 		while (true) {
 

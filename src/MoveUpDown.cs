@@ -16,10 +16,12 @@ public class MoveUpDown : MonoBehaviour {
 	public float DownSpeed;
 
 	/// <summary>
-	/// A new endless loop starts on each visibility, as in MoveBackAndForth.
+	/// The endless loop starts on the first visibility only, as in MoveBackAndForth.
 	/// </summary>
 	IEnumerator OnBecameVisible () {
 		bool ok = true;
+		if (!Ok) yield break;
+		Ok = false;
 
 		while (true) {
 

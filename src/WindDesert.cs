@@ -15,6 +15,8 @@ public class WindDesert : MonoBehaviour {
 	IEnumerator Start () {
 		
 		bool ok = true;
+		// Starts from the player's side, so the wind of that side plays first.
+		once2 = Player.transform.position.x > transform.position.x;
 		
 		while (!once) {
 			

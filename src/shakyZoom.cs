@@ -18,11 +18,6 @@ public class shakyZoom : UnityEngine.MonoBehaviour
         this.StartCoroutine_Auto(this.Shake());
     }
     
-    public virtual void Start()
-    {
-        this.StartCoroutine_Auto(this.Shake());
-    }
-    
     public virtual System.Collections.IEnumerator Shake()
     {
         // Read each time the coroutine starts, so a restart centres on whatever size the camera

@@ -105,8 +105,8 @@ public class CameraScreenTests : Scene
     public void ShakyZoom_JittersTheCameraSizeAroundItsStartSize()
     {
         cam.AddComponent<shakyZoom>();
-        Engine.Run(1);
-        Assert.NotEqual(5, Size.orthographicSize); Assert.InRange(Size.orthographicSize, 4, 6);
+        for (int i = 0; i < 200; i++) { Engine.Step(); Assert.InRange(Size.orthographicSize, 4, 6); }
+        Assert.NotEqual(5, Size.orthographicSize);
     }
 
     [Fact]
@@ -237,7 +237,7 @@ public class CameraScreenTests : Scene
     }
 
     [Fact]
-    public void MoveBackAndForth_PatrolsBetweenItsLimitsOnlyOnceVisible()
+    public void MoveBackAndForth_PatrolsBetweenItsLimitsOnlyOnceVisibleAndAtOneSpeed()
     {
         var m = Make<MoveBackAndForth>(20);
         m.gameObject.AddComponent<SpriteRenderer>();
@@ -249,10 +249,21 @@ public class CameraScreenTests : Scene
         Assert.InRange(m.transform.position.x, -0.05f, 0.5f);
         Engine.Run(0.5f);
         Assert.InRange(m.transform.position.x, 0.5f, 1.1f);
+        Reenter(m, new Vector3(20, 0, 0), new Vector3(1, 0, 0));
+        float x = m.transform.position.x;
+        Engine.Run(0.2f);
+        Assert.Equal(-0.4f, m.transform.position.x - x, 3);
+    }
+
+    /// <summary>Takes the object out of view for a frame and brings it back.</summary>
+    static void Reenter(Component m, Vector3 away, Vector3 back)
+    {
+        m.transform.position = away; Engine.Step();
+        m.transform.position = back; Engine.Step();
     }
 
     [Fact]
-    public void MoveUpDown_GoesDownToItsLimitThenUp()
+    public void MoveUpDown_GoesDownToItsLimitThenUpAndKeepsItsSpeedBackInView()
     {
         var m = Make<MoveUpDown>();
         m.gameObject.AddComponent<SpriteRenderer>();
@@ -261,5 +272,9 @@ public class CameraScreenTests : Scene
         Assert.Equal(-1, m.transform.position.y, 3);
         Engine.Run(0.6f);
         Assert.Equal(0.45f, m.transform.position.y, 3);
+        Reenter(m, new Vector3(0, 20, 0), Vector3.zero);
+        float y = m.transform.position.y;
+        Engine.Run(0.2f);
+        Assert.Equal(-0.5f, m.transform.position.y - y, 3);
     }
 }

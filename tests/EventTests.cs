@@ -66,7 +66,12 @@ public class EventTests : Scene
         Engine.Run(0.1f);
         Assert.True(d.Monster.activeSelf); Assert.Equal(2.75f, d.Monster.transform.position.x); Assert.True(Playing("scarygirl"));
         Assert.True(torch.ButtonNotWorking);
-        d.ScaryGirl.GetComponent<Dialogue>().enabled = true;
+        var girl = d.ScaryGirl.GetComponent<Dialogue>();
+        girl.PreventChange = true;
+        Engine.Press(640, 240); Engine.Step(); Engine.Release(); // on the door, at world x 1.2 in the close-up
+        Engine.Run(1);
+        Assert.True(torch.TorchIsOn); Assert.True(d.Monster.activeSelf);
+        girl.PreventChange = false;
         Tap(0); Engine.Run(0.1f);
         Assert.False(d.Monster.activeSelf); Assert.False(torch.TorchIsOn); Assert.True(cam.GetComponent<Inventory>().Showing);
         Engine.Run(1);

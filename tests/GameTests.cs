@@ -416,9 +416,11 @@ public class GameTests : Scene
         d.Cinema = Go("Cinema");
         d.Cinema.AddComponent<Animator>();
         d.AudioName = "tick"; d.AudioName2 = "alarm"; d.StartTimer = true;
-        Engine.Run(1);
-        Assert.Equal("00:08", text.text); Assert.True(Playing("tick"));
-        Engine.Run(8.1f);
+        Engine.Step();
+        Assert.Equal("00:09", text.text); Assert.True(Playing("tick"));
+        Engine.Run(8.9f);
+        Assert.Equal("00:01", text.text);
+        Engine.Run(1.1f);
         Assert.Equal("Drink     Red!", text.text); Assert.Equal(1, Pos(d.Cinema)); Assert.True(Playing("alarm"));
     }
 
@@ -543,11 +545,11 @@ public class GameTests : Scene
     public void WindDesert_LoopsTheWindOfThePlayersSide()
     {
         var w = Make<WindDesert>(1);
-        w.Player = Go("Player");
+        w.Player = Go("Player", 2);
         Engine.Run(0.1f);
-        Assert.True(Playing("wind1")); Assert.False(Playing("wind2"));
-        w.Player.transform.position = new Vector3(2, 0, 0);
-        Engine.Run(1.2f);
         Assert.True(Playing("wind2")); Assert.False(Playing("wind1"));
+        w.Player.transform.position = Vector3.zero;
+        Engine.Run(1.2f);
+        Assert.True(Playing("wind1")); Assert.False(Playing("wind2"));
     }
 }

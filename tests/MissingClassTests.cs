@@ -185,7 +185,7 @@ public class MissingClassTests : Scene
     public void AlisterCounter_CountsDownAndGuardFloor2ChasesOnceTheBrickGoesInTime()
     {
         var guard = Guard(5);
-        Engine.Run(1);
+        Engine.Run(1.1f);
         Assert.Equal("00:04", guard.Timer.GetComponent<Text>().text);
         Object.Destroy(guard.Brick);
         Engine.Run(0.5f);

@@ -146,6 +146,15 @@ public class StoryTests : Scene
     }
 
     [Fact]
+    public void ControlMainCameraAndPlayer_ACameraLevelWithTheObjectStillEndsTheZoom()
+    {
+        var c = Control();
+        c.transform.position = new Vector3(1, 0, 0);
+        Tap(1); Engine.Run(6);
+        Assert.False(c.Player.GetComponent<PointGo2>().DisableWalking);
+    }
+
+    [Fact]
     public void ControlMainCameraAndPlayer_WithEndByDialogWaitsForTheDialogue()
     {
         var c = Control();

@@ -77,7 +77,7 @@ public class TouchTests : Scene
         c.gameObject.AddComponent<AudioSource>();
         c.gameObject.AddComponent<Animation>();
         c.Player = Player();
-        c.MaxTaps = 3; c.MaxTime = 1.5f; c.itemnumber = 7; c.AnimName = "Open"; c.AnimEnd = "Close";
+        c.MaxTaps = 3; c.itemnumber = 7; c.AnimName = "Open"; c.AnimEnd = "Close";
         return c;
     }
 
