@@ -21,7 +21,7 @@ public class CamFade : MonoBehaviour
     public virtual void OnGUI()
     {
         // With fadeSpeed 1 a full fade takes about one second.
-        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        if (Event.current.type == EventType.Repaint) alpha += fadeDir * fadeSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
         GUI.color = new Color(0f, 0f, 0f, alpha);
         GUI.depth = drawDepth;

@@ -185,8 +185,8 @@ public class CinematicCTRL : MonoBehaviour
         if(GuiShow == true)
         {
         // At fadeSpeed 2, a full fade from 1 to 0 takes about half a second; OnGUI can run several
-        // times per frame, which speeds this up.
-        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        // times per frame, so the step is taken in the repaint pass alone.
+        if (Event.current.type == EventType.Repaint) alpha += fadeDir * fadeSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
 
         GUI.color = new Color(0, 0, 0,alpha); 

@@ -54,7 +54,7 @@ public class CinematicCtrlSimple : MonoBehaviour
 	{
 		// At fadeSpeed 1 a full fade takes about one second, well inside the 1.9 second waits in
 		// fadeOut.
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha =  Mathf.Clamp01(alpha);
 		GUI.color = new Color(0, 0, 0, alpha);
 		GUI.depth = drawDepth;
@@ -132,9 +132,12 @@ public class CinematicCtrlSimple : MonoBehaviour
 
 	public void EndByEvent ()
 	{
-		// No once guard here; calling this after the dialogue-driven fade has started runs a
-		// second overlapping coroutine.
-		StartCoroutine(fadeOut());
+		// once keeps this and the dialogue's end from running two overlapping fades.
+		if(once==false)
+		{
+			StartCoroutine(fadeOut());
+			once=true;
+		}
 	}
 
 

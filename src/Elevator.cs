@@ -283,7 +283,7 @@ public class Elevator : MonoBehaviour
 			
 			// With fadeSpeed 1 the screen takes about 10 seconds to go black, longer than the 8
 			// second audio fade.
-			alpha += fadeSpeed /10 * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) alpha += fadeSpeed /10 * Time.deltaTime;
 
 			alpha = Mathf.Clamp01(alpha);
 

@@ -13,7 +13,7 @@ public class FadeOutGoLevel : MonoBehaviour
 
 	public void OnGUI ()
 	{
-		alpha = Mathf.Clamp01(alpha + fadeSpeed * Time.deltaTime);
+		if (Event.current.type == EventType.Repaint) alpha = Mathf.Clamp01(alpha + fadeSpeed * Time.deltaTime);
 		GUI.color = new Color(0, 0, 0, alpha);
 		GUI.depth = -1000;
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), Texture2D.whiteTexture);

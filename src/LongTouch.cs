@@ -50,7 +50,7 @@ public class LongTouch : MonoBehaviour {
 						if(!once && Second == 0)
 						{
 
-							StartCoroutine(Timer());
+							StartCoroutine("Timer");
 							once = true;
 
 						}
@@ -104,6 +104,7 @@ public class LongTouch : MonoBehaviour {
 	{
 
 					check = false;
+					StopCoroutine("Timer");
 					Second = 0;
 					Scanner.SetActive(false);
 					if(GetComponent<AudioSource>())

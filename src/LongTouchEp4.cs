@@ -32,7 +32,7 @@ public class @LongTouchEp4 : MonoBehaviour {
 				// once blocks a second Timer until 0.5 s after release.
 				if(!(@once) && Second==0) {
 					Player.GetComponent<Animator>().SetInteger("Position", 110);
-					StartCoroutine(Timer());
+					StartCoroutine("Timer");
 					@once = true;
 				}
 			}
@@ -63,6 +63,7 @@ public class @LongTouchEp4 : MonoBehaviour {
 	public virtual IEnumerator OnMouseUp (){
 		if(!(@Succeful)) Player.GetComponent<Animator>().SetInteger("Position", 0);
 		@check = false;
+		StopCoroutine("Timer");
 		Second = 0;
 		Scanner.SetActive(false);
 		yield return new WaitForSeconds(0.5f);

@@ -28,7 +28,7 @@ public class MusicManager : MonoBehaviour {
 
 				// DeleteBul destroys objectt here, and Update also destroys this object.
 				if (DeleteBul == Okk)
-						Destroy (objectt);
+						Destroy (objectt.gameObject);
 
 				// The object carries over between scenes except in the two named levels, where
 				// Update destroys it.

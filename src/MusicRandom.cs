@@ -11,20 +11,20 @@ public class MusicRandom : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		StartCoroutine(Player());
+		StartCoroutine("Player");
 	}
 	
 	void OnDisable()
 	{
 		playmusic = false;
+		StopCoroutine("Player");
 	}
 
 	IEnumerator Player () {
 
 		bool ok = true;
 		playmusic = true;
-		// OnDisable clears the flag, but the loop only sees it after the current wait; re-enabling
-		// sets it again.
+		// OnDisable clears the flag and stops the loop; re-enabling starts a new one.
 		while (playmusic == ok)
 		{
 			AudioController.Play (AudioName,1,0,0);

@@ -13,7 +13,6 @@ public virtual void  OnEnable (){
 StartCoroutine(Shake());
 }
 public virtual void  Start (){
-StartCoroutine(Shake());
 }
 
 	public virtual IEnumerator Shake (){

@@ -488,7 +488,10 @@ public class GameTests : Scene
         var m = Make<MusicManager>();
         m.objectt = m.transform;
         m.MizaneSeda = 0.7f; m.DestroyLevel = "Menu";
+        var old = new GameObject("OldMusic");
+        var d = Make<MusicManager>(); d.DeleteBul = true; d.objectt = old.transform;
         Engine.Step();
+        Assert.False(old);
         var sources = m.GetComponentsInChildren<AudioSource>();
         Assert.Equal(2, sources.Length); Assert.True(sources[0].loop); Assert.Equal(0.7f, sources[1].volume);
         Assert.True(sources[0].isPlaying); Assert.Equal(0.92f, sources[0].pitch); Assert.InRange(sources[1].pitch, 0.4f, 0.9f);

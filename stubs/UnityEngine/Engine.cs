@@ -204,9 +204,9 @@ namespace UnityEngine
             c.resumeAt = y is WaitForSeconds w ? time + w.seconds : 0;
         }
 
-        internal static void StopCoroutines(Behaviour b)
+        internal static void StopCoroutines(Behaviour b, string methodName = null)
         {
-            foreach (var c in coroutines.Where(c => c.owner == (object)b).ToList())
+            foreach (var c in coroutines.Where(c => c.owner == (object)b && (methodName == null || c.methodName == methodName)).ToList())
             {
                 c.done = true;
                 coroutines.Remove(c);

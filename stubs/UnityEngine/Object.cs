@@ -221,8 +221,15 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
-        public Coroutine StartCoroutine(string methodName) =>
-            Engine.Method(GetType(), methodName, 0)?.Invoke(this, null) is IEnumerator e ? StartCoroutine(e) : null;
+        public Coroutine StartCoroutine(string methodName)
+        {
+            var c = Engine.Method(GetType(), methodName, 0)?.Invoke(this, null) is IEnumerator e ? StartCoroutine(e) : null;
+            if (c != null) c.methodName = methodName;
+            return c;
+        }
+
+        /// <summary>Stops this behaviour's coroutines started by that name.</summary>
+        public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.invokes.Add(new Engine.Invoke { owner = this, method = methodName, at = Engine.time + time, rate = repeatRate });
@@ -246,6 +253,7 @@ namespace UnityEngine
         internal Coroutine waitFor;
         internal int stepFrame;
         internal bool done;
+        internal string methodName;
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

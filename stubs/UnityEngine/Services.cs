@@ -122,6 +122,15 @@ namespace UnityEngine
         public static implicit operator GUIStyle(string name) => new GUIStyle();
     }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The engine's one GUI pass a frame (Engine.Step) is its repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type => EventType.Repaint;
+    }
+
     /// <summary>Records what is drawn (see Engine.Drawn); a Button is true in the frame a click is released inside it.</summary>
     public static class GUI
     {
