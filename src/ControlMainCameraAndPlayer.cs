@@ -19,15 +19,13 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
     /// </summary>
     public System.Collections.IEnumerator OnMouseDown()
     {
-        bool bbb = true;
-
         var BBB = false;
         var AAA = false;
 
         while (BBB == false)
             {
         if(Mathf.Abs (Player.transform.position.x - transform.position.x) < 0.5f)
-           if(((PointGo2) Player.GetComponent(typeof(PointGo2))).MidAnimation == bbb)
+           if(((PointGo2) Player.GetComponent(typeof(PointGo2))).MidAnimation == true)
                     {
                     ((PointGo2) Player.GetComponent(typeof(PointGo2))).DisableWalking = true;
                     ((Animator) Player.GetComponent(typeof(Animator))).speed = 0.001f;
@@ -55,15 +53,13 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
 
     public System.Collections.IEnumerator BackToNormal()
     {
-        bool FucBool = true;
-
  			// Plays the audio only when AudioName is set.
  			if(AudioName != string.Empty)AudioController.Play(AudioName);            
 
             bool BBB = false;
         // Without EndByDialog, control returns on a timer: 3 seconds, then camera follow, 2 more,
         // then walking.
-        if(EndByDialog == false || ((Dialogue) GetComponent(typeof(Dialogue))).Finished == FucBool)
+        if(EndByDialog == false || ((Dialogue) GetComponent(typeof(Dialogue))).Finished == true)
         {                   
                 if(ObjToActive) ObjToActive.SetActive (true);
                 if(ObjToDeactive) ObjToDeactive.SetActive (false);
@@ -82,7 +78,7 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
 
                         // With EndByDialog, everything waits on Finished, polled every 0.1
                         // seconds.
-                        if(((Dialogue) GetComponent(typeof(Dialogue))).Finished == FucBool)
+                        if(((Dialogue) GetComponent(typeof(Dialogue))).Finished == true)
                             {                           
                             ((CameraFollow) MainCamera.GetComponent(typeof(CameraFollow))).Following = true;
                             ((Animator) Player.GetComponent(typeof(Animator))).speed = 0.1f;

@@ -25,14 +25,12 @@ public class FirstCamera : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        bool acc = true;
-
         while (!once)
         {
             if ((bool) Obelisk)
                 if (!(Mathf.Abs(Player.transform.position.x - Obelisk.transform.position.x) >= 1))
-                    if (CheckVase == acc || !(Mathf.Abs(Police1.transform.position.x - -5.266f) >= 2))
-                        if (((PointGo2) Player.GetComponent(typeof (PointGo2))).AnimBool == acc)
+                    if (CheckVase == true || !(Mathf.Abs(Police1.transform.position.x - -5.266f) >= 2))
+                        if (((PointGo2) Player.GetComponent(typeof (PointGo2))).AnimBool == true)
                         {
                             ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = true;
                             ((Animator) Player.GetComponent(typeof (Animator))).SetInteger("Position", 102);

@@ -35,11 +35,9 @@ public class FlashLight : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        bool acc = true;
-
         if ((bool) Camera.main)
             if (!((TouchPauseMenu) Camera.main.GetComponent(typeof (TouchPauseMenu))).isPaused)
-                if (UseTorchAbility == acc)
+                if (UseTorchAbility == true)
                 {
                     GUI.depth = -800;
                     // Button rectangles are laid out for an 800x480 reference screen and scaled to
@@ -54,13 +52,13 @@ public class FlashLight : MonoBehaviour
                     }
                 }
 
-        if (IsItDark == acc)
+        if (IsItDark == true)
         {
-            if (TorchIsOn == acc)
+            if (TorchIsOn == true)
             {
                 // once2 records that this script disabled walking. It lets walking be re-enabled
                 // exactly once instead of overriding other scripts on every call.
-                if (once2 == acc)
+                if (once2 == true)
                 {
                     ((PointGo2) GetComponent(typeof (PointGo2))).DisableWalking = false;
                     once2 = false;
@@ -90,13 +88,13 @@ public class FlashLight : MonoBehaviour
         // Leaving the dark room re-enables walking only if this script had disabled it.
         if (!(IsItDark == true))
         {
-            if (once2 == acc)
+            if (once2 == true)
             {
                 ((PointGo2) GetComponent(typeof (PointGo2))).DisableWalking = false;
                 once2 = false;
             }
 
-            if (TorchIsOn == acc)
+            if (TorchIsOn == true)
             {
                 TorchIcon = NoTorchIcon;
                 Darkness.SetActive(false);

@@ -12,11 +12,9 @@ public class GoLeveLAfterDialogue : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        bool acc = true;
-
         while (true)
         {
-            if (((Dialogue) GetComponent(typeof (Dialogue))).Finished == acc)
+            if (((Dialogue) GetComponent(typeof (Dialogue))).Finished == true)
                 Application.LoadLevel(LevelToGo);
             yield return new WaitForSeconds(0.2f);
         }

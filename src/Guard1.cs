@@ -23,8 +23,6 @@ public class Guard1 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        bool h = true;
-
         while (!once)
         {
             if (!(Player.transform.position.x >= transform.position.x + 1))
@@ -52,15 +50,15 @@ public class Guard1 : MonoBehaviour
         }
 
         // Either dialogue finishing frees the player; clearing once moves on to the final phase.
-        while (once == h)
+        while (once == true)
         {
-            if (((Dialogue) GetComponent(typeof (Dialogue))).Finished == h)
+            if (((Dialogue) GetComponent(typeof (Dialogue))).Finished == true)
             {
                 ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = false;
                 once = false;
             }
 
-            if (((Dialogue) Body.GetComponent(typeof (Dialogue))).Finished == h)
+            if (((Dialogue) Body.GetComponent(typeof (Dialogue))).Finished == true)
             {
                 ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = false;
                 once = false;

@@ -30,11 +30,9 @@ public class GuardFloor1 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        bool yy = true;
-
         while (!once)
         {
-            if (((IfTouchPlayAnimation) Vase.GetComponent(typeof (IfTouchPlayAnimation))).EndAnimBool == yy)
+            if (((IfTouchPlayAnimation) Vase.GetComponent(typeof (IfTouchPlayAnimation))).EndAnimBool == true)
             {
                 ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 3);
                 float i;
@@ -51,7 +49,7 @@ public class GuardFloor1 : MonoBehaviour
             yield return new WaitForSeconds(0.1f);
         }
 
-        while (once == yy)
+        while (once == true)
         {
             if (!(transform.position.x <= Player.transform.position.x + 1))
             {
@@ -88,7 +86,6 @@ public class GuardFloor1 : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool bbe = true;
         float a;
         Vector3 b;
         float g;
@@ -99,7 +96,7 @@ public class GuardFloor1 : MonoBehaviour
         Vector3 x;
         float y;
         Vector3 z;
-        if (once4 == bbe)
+        if (once4 == true)
         {
             a = transform.position.x - 4*Time.deltaTime;
             b = transform.position;
@@ -138,7 +135,7 @@ public class GuardFloor1 : MonoBehaviour
             // Walks right while x < -4; reaching -4 clears once3 and the guard turns left again.
             if (!(transform.position.x >= -4))
             {
-                if (once3 == bbe)
+                if (once3 == true)
                 {
                     ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 4);
                     r = 0.1115915f;

@@ -42,8 +42,7 @@ public class GuardFloor2 : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool on = true;
-        if (once == on)
+        if (once == true)
         {
             float a;
             Vector3 b;

@@ -62,8 +62,7 @@ public class GunRange : MonoBehaviour
 
     public virtual void StartIt()
     {
-        bool otr = true;
-        StartGame = otr;
+        StartGame = true;
         ((Animator) GetComponent(typeof (Animator))).speed = 1;
     }
 

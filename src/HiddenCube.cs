@@ -59,11 +59,9 @@ public class HiddenCube : MonoBehaviour
 
     public virtual void Update()
     {
-        bool a = true;
-
         // The timer advances only between taps. Once more than MaxTime seconds pass without a tap,
         // the count resets.
-        if (!(Taps == 0 || !(again == a)))
+        if (!(Taps == 0 || !(again == true)))
             timer += (1)*Time.deltaTime;
         if (!(timer <= MaxTime))
         {

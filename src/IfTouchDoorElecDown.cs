@@ -17,11 +17,10 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 	/// has fired, so repeat taps never replay it.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown (){
-		var neue0 = true;
 		while(!(cut)) {
 			// The player must stand within 0.5 units of the door and be in MidAnimation before the
 			// cut triggers.
-			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==neue0) {
+			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==true) {
 				Camera.main.GetComponent<Inventory>().Showing = false;
 				Camera.main.GetComponent<TouchPauseMenu>().enabled = false;
 				Player.GetComponent<FlashLight>().IsItDark = true;
@@ -39,7 +38,6 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 	/// torch to come on, then wait for the dialogue to finish.
 	/// </summary>
 	public virtual IEnumerator Start (){
-		var neue1 = true;
 		while(!(@once)) {
 			// Fires once the player is more than 0.5 units to the right of the door.
 			if(!(Player.transform.position.x<=transform.position.x+0.5f)) {
@@ -54,8 +52,8 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 		}
 		// A tap may already have set once, so this stage can start without the walk-past check
 		// ever firing.
-		while(@once==neue1) {
-			if(Player.GetComponent<FlashLight>().TorchIsOn==neue1) {
+		while(@once==true) {
+			if(Player.GetComponent<FlashLight>().TorchIsOn==true) {
 				if(Camera.main) {
 					Camera.main.GetComponent<CameraFollow>().enabled = false;
 					Vector3 camPos = Camera.main.transform.position;
@@ -78,7 +76,7 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 			yield return new WaitForSeconds(0.1f);
 		}
 		while(!(@once)) {
-			if(ScaryGirl.GetComponent<Dialogue>().Finished==neue1) {
+			if(ScaryGirl.GetComponent<Dialogue>().Finished==true) {
 				Player.GetComponent<FlashLight>().TorchIsOn = false;
 				Camera.main.GetComponent<CameraFollow>().enabled = true;
 				Camera.main.GetComponent<Inventory>().Showing = true;

@@ -16,9 +16,8 @@ public class @IfTouchDoorGoLevel : MonoBehaviour {
 	/// Taps poll every 0.1 s until the player is near and in MidAnimation.
 	/// </summary>
 	public virtual  IEnumerator OnMouseDown (){
-		var neue0 = true;
 		while(!(@once)) {
-			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==neue0) {
+			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==true) {
 				// Loading only starts once all three objects are destroyed or unassigned; a Unity
 				// null check treats destroyed objects as false.
 				if(!(obj1) && !(obj2) && !(obj3)) {

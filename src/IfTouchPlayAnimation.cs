@@ -14,10 +14,9 @@ public class @IfTouchPlayAnimation : MonoBehaviour {
 	public bool EndAnimBool;
 	
 	public virtual IEnumerator OnMouseDown (){
-		var neue0 = true;
-		while(once==neue0) {
+		while(once==true) {
 			// Needs MidAnimation, the player within 0.5 units and at least one inventory item.
-			if(Player.GetComponent<PointGo2>().MidAnimation==neue0) if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>=0.5f)) if(Camera.main.GetComponent<Inventory>().item.Count>0) {
+			if(Player.GetComponent<PointGo2>().MidAnimation==true) if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>=0.5f)) if(Camera.main.GetComponent<Inventory>().item.Count>0) {
 				// Standing left of it and facing it (FacingRight false, toward larger x) plays
 				// AnimName1; standing right of it and facing it plays AnimName2. Other cases keep
 				// polling.
@@ -25,7 +24,7 @@ public class @IfTouchPlayAnimation : MonoBehaviour {
 					GetComponent<Animation>().Play(@AnimName1);
 					@once = false;
 				}
-				if(Player.GetComponent<PointGo2>().FacingRight==neue0) if(!(Player.transform.position.x<=transform.position.x)) {
+				if(Player.GetComponent<PointGo2>().FacingRight==true) if(!(Player.transform.position.x<=transform.position.x)) {
 					GetComponent<Animation>().Play(@AnimName2);
 					@once = false;
 				}

@@ -14,9 +14,8 @@ public class @IfTouchShow : MonoBehaviour {
 	/// Repeated taps start parallel polls; the once flag makes the picture show only a single time.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown (){
-		var neue0 = true;
 		while(!(@once)) {
-			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==neue0) {
+			if((Mathf.Abs(Player.transform.position.x-transform.position.x)<0.5f) && Player.GetComponent<PointGo2>().MidAnimation==true) {
 				@AudioController.Play("secretpic");
 				// Walking stays disabled until something else clears DisableWalking, for example
 				// WalkAndDestroy.

@@ -16,9 +16,8 @@ public class @JinEnemy : MonoBehaviour {
 	bool once = true;
 	
 	public virtual IEnumerator Start (){
-		var neue0 = true;
 		// Poll every 0.5 s until the player comes within DistanceToStart.
-		while(once==neue0) {
+		while(once==true) {
 			if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>=DistanceToStart)) {
 				GetComponent<Animator>().SetInteger("Position", 999);
 				@once = false;
@@ -32,21 +31,21 @@ public class @JinEnemy : MonoBehaviour {
 		}
 		// Walks left each 0.01 s tick until it reaches StopX past the player; the move uses
 		// Time.deltaTime of the current frame, not the tick.
-		while(once==neue0) {
+		while(once==true) {
 			if(!(transform.position.x<=Player.transform.position.x+StopX)) {
 				// Body, head and feet hits set 101, 102 and 103; the enemy is destroyed after 2 s.
 				// A later branch overwrites an earlier one in the same tick.
-				if(Body.GetComponent<IfTouchBoolean>().@bool==neue0) {
+				if(Body.GetComponent<IfTouchBoolean>().@bool==true) {
 					GetComponent<Animator>().SetInteger("Position", 101);
 					Destroy(gameObject, 2);
 					@once = false;
 				}
-				if(Head.GetComponent<IfTouchBoolean>().@bool==neue0) {
+				if(Head.GetComponent<IfTouchBoolean>().@bool==true) {
 					GetComponent<Animator>().SetInteger("Position", 102);
 					Destroy(gameObject, 2);
 					@once = false;
 				}
-				if(FootR.GetComponent<IfTouchBoolean>().@bool==neue0 || FootL.GetComponent<IfTouchBoolean>().@bool==neue0) {
+				if(FootR.GetComponent<IfTouchBoolean>().@bool==true || FootL.GetComponent<IfTouchBoolean>().@bool==true) {
 					GetComponent<Animator>().SetInteger("Position", 103);
 					Destroy(gameObject, 2);
 					@once = false;

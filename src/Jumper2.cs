@@ -12,11 +12,10 @@ public class @Jumper2 : MonoBehaviour {
 	public @Jumper2 () {}
 	
 	public virtual IEnumerator Start (){
-		var neue0 = true;
 		// The monster is triggered when the player passes x -53.52128, which Jumpper also uses as
 		// its boundary.
 		while(!(@once)) {
-			if(Player.GetComponent<FlashLight>().TorchIsOn==neue0) @once2 = false;
+			if(Player.GetComponent<FlashLight>().TorchIsOn==true) @once2 = false;
 			if(!(Player.transform.position.x<=-53.52128f)) {
 				Monster.SetActive(true);
 				@AudioController.Play("monster2", (float) 1, (float) 0, (float) 0);
@@ -38,9 +37,9 @@ public class @Jumper2 : MonoBehaviour {
 			}
 			yield return new WaitForSeconds(0.05f);
 		}
-		while(@once==neue0) {
+		while(@once==true) {
 			// The torch button only works again after the monster dialogue ends.
-			if(Monster.GetComponent<Dialogue>().Finished==neue0) {
+			if(Monster.GetComponent<Dialogue>().Finished==true) {
 				Player.GetComponent<FlashLight>().ButtonNotWorking = false;
 				@once = false;
 			}
@@ -55,8 +54,8 @@ public class @Jumper2 : MonoBehaviour {
 			}
 			yield return new WaitForSeconds(0.05f);
 		}
-		while(@once==neue0) {
-			if(Player.GetComponent<FlashLight>().TorchIsOn==neue0) {
+		while(@once==true) {
+			if(Player.GetComponent<FlashLight>().TorchIsOn==true) {
 				if(Camera.main) {
 					Camera.main.GetComponent<Inventory>().Showing = true;
 					Camera.main.GetComponent<TouchPauseMenu>().enabled = true;

@@ -11,12 +11,10 @@ public class @LabDoor : MonoBehaviour {
 	public string Animation2 = "LabDoorClose";
 	
 	public virtual IEnumerator Start (){
-		var neue0 = true;
-		
-		while(once==neue0) {
+		while(once==true) {
 			// Opens within 1 unit and closes beyond it; once2 tracks the open state so each
 			// animation plays only when the state changes.
-			if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>1)&& once2==neue0) {
+			if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>1)&& once2==true) {
 				GetComponent<Animation>().Play(@Animation1);
 				@once2 = false;
 			}

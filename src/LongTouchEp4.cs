@@ -19,13 +19,12 @@ public class @LongTouchEp4 : MonoBehaviour {
 	public string[] ComponentToDeactive;
 	
 	public virtual void Update (){
-		var neue0 = true;
 		// Second is only reset by moving off the object or by OnMouseUp.
 		if(Second==0) Scanner.SetActive(false);
 		// The pointer's world x must be within 1 unit of this object; going outside resets the
 		// scan.
 		if(!(Mathf.Abs(MainCam.ScreenToWorldPoint(Input.mousePosition).x-transform.position.x)>=1)) {
-			if(Input.GetMouseButton(0) && check==neue0 && Player.GetComponent<PointGo2>().MidAnimation==neue0) {
+			if(Input.GetMouseButton(0) && check==true && Player.GetComponent<PointGo2>().MidAnimation==true) {
 				// A new Scan starts every frame the button is held, so the scanner keeps blinking
 				// off and on.
 				StartCoroutine(Scan());
@@ -71,9 +70,8 @@ public class @LongTouchEp4 : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator Timer (){
-		var neue0 = true;
 		Second = 0;
-		while(check==neue0) {
+		while(check==true) {
 			// Counts whole seconds while the press continues; the first count comes straight away.
 			Second += 1;
 			yield return new WaitForSeconds(1f);

@@ -12,26 +12,25 @@ public class @MapRoad : MonoBehaviour {
 	bool once2 = true;
 
 	public virtual IEnumerator Start (){
-		var neue0 = true;
-		while(once==neue0) {
+		while(once==true) {
 			// Main lamp on and UV lamp off shows this sprite in place of the Map and makes it
 			// pickable; CameraMap appears once after a 1 s delay.
-			if(Lamp.GetComponent<LampKey>().wait==neue0 && !(UvLamp.GetComponent<LampKey>().wait)) {
+			if(Lamp.GetComponent<LampKey>().wait==true && !(UvLamp.GetComponent<LampKey>().wait)) {
 				gameObject.GetComponent<SpriteRenderer>().enabled = true;
 				Map.GetComponent<SpriteRenderer>().enabled = false;
 				gameObject.GetComponent<Objects>().Pickable = true;
-				if(once2==neue0) {
+				if(once2==true) {
 					yield return new WaitForSeconds(1f);
 					CameraMap.SetActive(true);
 					@once2 = false;
 				}
 			}
 			// With the UV lamp on the Map shows, whether or not the main lamp is on.
-			if(!(Lamp.GetComponent<LampKey>().wait) && UvLamp.GetComponent<LampKey>().wait==neue0) {
+			if(!(Lamp.GetComponent<LampKey>().wait) && UvLamp.GetComponent<LampKey>().wait==true) {
 				gameObject.GetComponent<SpriteRenderer>().enabled = false;
 				Map.GetComponent<SpriteRenderer>().enabled = true;
 			}
-			if(Lamp.GetComponent<LampKey>().wait==neue0 && UvLamp.GetComponent<LampKey>().wait==neue0) {
+			if(Lamp.GetComponent<LampKey>().wait==true && UvLamp.GetComponent<LampKey>().wait==true) {
 				gameObject.GetComponent<SpriteRenderer>().enabled = false;
 				Map.GetComponent<SpriteRenderer>().enabled = true;
 			}

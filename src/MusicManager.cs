@@ -24,10 +24,8 @@ public class MusicManager : MonoBehaviour {
 	
 	
 	void Awake () {
-				bool Okk = true;
-
 				// DeleteBul destroys objectt here, and Update also destroys this object.
-				if (DeleteBul == Okk)
+				if (DeleteBul == true)
 						Destroy (objectt.gameObject);
 
 				// The object carries over between scenes except in the two named levels, where

@@ -14,8 +14,7 @@ public class ObjectPositionSetter : MonoBehaviour {
 	/// The same placement runs in Start and OnEnable, so re-enabling puts the object back.
 	/// </summary>
 	void Start () {
-		bool add = true;
-		if(ChangeAnimPos == add)
+		if(ChangeAnimPos == true)
 			Obj.GetComponent<Animator>().SetInteger("Position",PositionNumber);
 		
 		// The object's x and y are always replaced; its z is kept.
@@ -31,8 +30,7 @@ public class ObjectPositionSetter : MonoBehaviour {
 	}
 	
 	void OnEnable (){
-		bool add = true;
-		if(ChangeAnimPos == add)
+		if(ChangeAnimPos == true)
 			Obj.GetComponent<Animator>().SetInteger("Position",PositionNumber);
 		
 		Obj.transform.position = new Vector3(xx, Obj.transform.position.y, Obj.transform.position.z);
