@@ -15,7 +15,7 @@ public class AnimatorIntSetter : MonoBehaviour
     {
         // Targets TargetObject's Animator when one is assigned, otherwise this object's own
         // Animator.
-        if ((bool)TargetObject)
+        if (TargetObject)
             ((Animator)TargetObject.GetComponent(typeof(Animator))).SetInteger(IntName, IntNumber);
         else
             ((Animator)GetComponent(typeof(Animator))).SetInteger(IntName, IntNumber);
@@ -26,7 +26,7 @@ public class AnimatorIntSetter : MonoBehaviour
     /// </summary>
     public virtual void OnEnable()
     {
-        if ((bool)TargetObject)
+        if (TargetObject)
             ((Animator)TargetObject.GetComponent(typeof(Animator))).SetInteger(IntName, IntNumber);
         else
             ((Animator)GetComponent(typeof(Animator))).SetInteger(IntName, IntNumber);

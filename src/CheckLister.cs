@@ -11,7 +11,7 @@ public class CheckLister : MonoBehaviour
     /// </summary>
     public virtual void OnDisable()
     {
-        if ((bool)OutChecker)
+        if (OutChecker)
             ((OutOfHome)OutChecker.GetComponent(typeof(OutOfHome))).CheckList =
                 ((OutOfHome)OutChecker.GetComponent(typeof(OutOfHome))).CheckList + 1;
     }

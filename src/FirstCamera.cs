@@ -27,7 +27,7 @@ public class FirstCamera : MonoBehaviour
     {
         while (!once)
         {
-            if ((bool) Obelisk)
+            if (Obelisk)
                 if (!(Mathf.Abs(Player.transform.position.x - Obelisk.transform.position.x) >= 1))
                     if (CheckVase == true || !(Mathf.Abs(Police1.transform.position.x - -5.266f) >= 2))
                         if (((PointGo2) Player.GetComponent(typeof (PointGo2))).AnimBool == true)
@@ -60,7 +60,7 @@ public class FirstCamera : MonoBehaviour
 
             // If the Obelisk has been destroyed, polling stops for good and this cutscene never
             // plays.
-            if (!(bool) Obelisk)
+            if (!Obelisk)
                 once = true;
             yield return new WaitForSeconds(0.2f);
         }

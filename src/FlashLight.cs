@@ -35,7 +35,7 @@ public class FlashLight : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        if ((bool) Camera.main)
+        if (Camera.main)
             if (!((TouchPauseMenu) Camera.main.GetComponent(typeof (TouchPauseMenu))).isPaused)
                 if (UseTorchAbility == true)
                 {

@@ -20,14 +20,14 @@ public class GameSpeed : MonoBehaviour
     {
         if (Input.GetKeyDown("space") || Input.GetKeyDown(KeyCode.Menu))
         {
-            if ((bool) audio)
+            if (audio)
                 audio.pitch = amo;
             Time.timeScale = amo;
         }
 
         if (Input.GetKeyUp("space") || Input.GetKeyUp(KeyCode.Menu))
         {
-            if ((bool) audio)
+            if (audio)
                 audio.pitch = 1;
             Time.timeScale = 1;
         }

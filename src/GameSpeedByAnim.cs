@@ -19,7 +19,7 @@ public class GameSpeedByAnim : MonoBehaviour
     public virtual void Update()
     {
         Time.timeScale = this.GameSpeed;
-        if ((bool) audio)
+        if (audio)
             audio.pitch = this.GameSpeed;
     }
 

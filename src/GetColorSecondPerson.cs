@@ -30,7 +30,7 @@ public class GetColorSecondPerson : MonoBehaviour
     /// </summary>
     public virtual void room()
     {
-        if ((bool) GetClosestObject("floor2"))
+        if (GetClosestObject("floor2"))
         {
             rr = ((SpriteRenderer) GetClosestObject("floor2").GetComponent(typeof (SpriteRenderer))).color.r;
             gg = ((SpriteRenderer) GetClosestObject("floor2").GetComponent(typeof (SpriteRenderer))).color.g;

@@ -29,7 +29,7 @@ public class Guard1 : MonoBehaviour
             {
                 // Basket still present and not yet full: the guard's own dialogue plays. Basket
                 // gone and full version shown: the Body dialogue plays instead.
-                if ((bool) Basket && !BasketFull.activeInHierarchy)
+                if (Basket && !BasketFull.activeInHierarchy)
                 {
                     ((Dialogue) GetComponent(typeof (Dialogue))).enabled = true;
                     ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 1);
@@ -37,7 +37,7 @@ public class Guard1 : MonoBehaviour
                     once = true;
                 }
 
-                if (!(bool) Basket && BasketFull.activeInHierarchy)
+                if (!Basket && BasketFull.activeInHierarchy)
                 {
                     ((Dialogue) Body.GetComponent(typeof (Dialogue))).enabled = true;
                     ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 1);

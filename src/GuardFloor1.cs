@@ -66,7 +66,7 @@ public class GuardFloor1 : MonoBehaviour
             else
             {
                 once4 = false;
-                if ((bool) Cam)
+                if (Cam)
                     ((Inventory) Cam.GetComponent(typeof (Inventory))).item.RemoveAt(((Inventory) Cam.GetComponent(typeof (Inventory))).item.Count - 1);
                 Cinema.SetActive(true);
                 gameObject.SetActive(false);

@@ -26,7 +26,7 @@ public class GuardFloor2 : MonoBehaviour
     {
         while (!once)
         {
-            if (!((AlisterCounter) Timer.GetComponent(typeof (AlisterCounter))).TimeFinished && !(bool) Brick)
+            if (!((AlisterCounter) Timer.GetComponent(typeof (AlisterCounter))).TimeFinished && !Brick)
             {
                 ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = true;
                 once = true;

@@ -62,7 +62,7 @@ public class HiddenCube : MonoBehaviour
         // The timer advances only between taps. Once more than MaxTime seconds pass without a tap,
         // the count resets.
         if (!(Taps == 0 || !(again == true)))
-            timer += (1)*Time.deltaTime;
+            timer += Time.deltaTime;
         if (!(timer <= MaxTime))
         {
             Taps = 0;
@@ -76,7 +76,7 @@ public class HiddenCube : MonoBehaviour
         if (!(once == true))
         {
             AudioController.Play(AudioName);
-            if ((bool) Player)
+            if (Player)
                 ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = true;
             ((Animation) GetComponent(typeof (Animation))).Play(AnimName);
             // Stores the collectible under the key "item" plus its number, with the number as its
@@ -86,7 +86,7 @@ public class HiddenCube : MonoBehaviour
             finished = true;
             // The player is locked in place for 4 s while the reveal animation plays.
             yield return new WaitForSeconds(4f);
-            if ((bool) Player)
+            if (Player)
                 ((PointGo2) Player.GetComponent(typeof (PointGo2))).DisableWalking = false;
             ((Animation) GetComponent(typeof (Animation))).Play(AnimEnd);
             Destroy(gameObject, 2f);

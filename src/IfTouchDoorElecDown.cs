@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @IfTouchDoorElecDown : MonoBehaviour {
+public class IfTouchDoorElecDown : MonoBehaviour {
 	
 	public GameObject Player;
 	public GameObject Monster;
@@ -10,7 +10,7 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 	bool once;
 	bool cut;
 	
-	public @IfTouchDoorElecDown () {}
+	public IfTouchDoorElecDown () {}
 	
 	/// <summary>
 	/// Each tap starts a fresh polling coroutine; the cut flag stops them all once the power cut
@@ -25,8 +25,8 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 				Camera.main.GetComponent<TouchPauseMenu>().enabled = false;
 				Player.GetComponent<FlashLight>().IsItDark = true;
 				Player.GetComponent<FlashLight>().TorchIsOn = false;
-				@AudioController.Play("powerdown", (float) 1, (float) 0, (float) 0);
-				@once = true;
+				AudioController.Play("powerdown", 1f, 0, 0);
+				once = true;
 				cut = true;
 			}
 			yield return new WaitForSeconds(0.1f);
@@ -38,21 +38,21 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 	/// torch to come on, then wait for the dialogue to finish.
 	/// </summary>
 	public virtual IEnumerator Start (){
-		while(!(@once)) {
+		while(!(once)) {
 			// Fires once the player is more than 0.5 units to the right of the door.
 			if(!(Player.transform.position.x<=transform.position.x+0.5f)) {
 				Camera.main.GetComponent<Inventory>().Showing = false;
 				Camera.main.GetComponent<TouchPauseMenu>().enabled = false;
 				Player.GetComponent<FlashLight>().IsItDark = true;
-				@AudioController.Play("powerdown", (float) 1, (float) 0, (float) 0);
-				@once = true;
+				AudioController.Play("powerdown", 1f, 0, 0);
+				once = true;
 				cut = true;
 			}
 			yield return new WaitForSeconds(0.1f);
 		}
 		// A tap may already have set once, so this stage can start without the walk-past check
 		// ever firing.
-		while(@once==true) {
+		while(once==true) {
 			if(Player.GetComponent<FlashLight>().TorchIsOn==true) {
 				if(Camera.main) {
 					Camera.main.GetComponent<CameraFollow>().enabled = false;
@@ -70,24 +70,24 @@ public class @IfTouchDoorElecDown : MonoBehaviour {
 				Monster.transform.position = monsterPos;
 				Player.GetComponent<FlashLight>().ButtonNotWorking = true;
 				Monster.SetActive(true);
-				@AudioController.Play("scarygirl", (float) 1, (float) 0, (float) 0);
-				@once = false;
+				AudioController.Play("scarygirl", 1f, 0, 0);
+				once = false;
 			}
 			yield return new WaitForSeconds(0.1f);
 		}
-		while(!(@once)) {
+		while(!(once)) {
 			if(ScaryGirl.GetComponent<Dialogue>().Finished==true) {
 				Player.GetComponent<FlashLight>().TorchIsOn = false;
 				Camera.main.GetComponent<CameraFollow>().enabled = true;
 				Camera.main.GetComponent<Inventory>().Showing = true;
 				Camera.main.GetComponent<TouchPauseMenu>().enabled = true;
 				Monster.SetActive(false);
-				@AudioController.Play("torchdown", (float) 1, (float) 0, (float) 0);
+				AudioController.Play("torchdown", 1f, 0, 0);
 				// ButtonNotWorking stays true for one more second after the torch goes off, so the
 				// player cannot relight it at once.
 				yield return new WaitForSeconds(1f);
 				Player.GetComponent<FlashLight>().ButtonNotWorking = false;
-				@once = true;
+				once = true;
 			}
 			yield return new WaitForSeconds(0.1f);
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @IfTouchPlayAnimation : MonoBehaviour {
+public class IfTouchPlayAnimation : MonoBehaviour {
 	
 	public Transform Player;
 	/// <summary>
@@ -21,12 +21,12 @@ public class @IfTouchPlayAnimation : MonoBehaviour {
 				// AnimName1; standing right of it and facing it plays AnimName2. Other cases keep
 				// polling.
 				if(!(Player.GetComponent<PointGo2>().FacingRight)) if(!(Player.transform.position.x>=transform.position.x)) {
-					GetComponent<Animation>().Play(@AnimName1);
-					@once = false;
+					GetComponent<Animation>().Play(AnimName1);
+					once = false;
 				}
 				if(Player.GetComponent<PointGo2>().FacingRight==true) if(!(Player.transform.position.x<=transform.position.x)) {
-					GetComponent<Animation>().Play(@AnimName2);
-					@once = false;
+					GetComponent<Animation>().Play(AnimName2);
+					once = false;
 				}
 			}
 			yield return new WaitForSeconds(0.1f);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @JinEnemy : MonoBehaviour {
+public class JinEnemy : MonoBehaviour {
 	
 	public GameObject Player;
 	public float WalkSpeed;
@@ -20,13 +20,13 @@ public class @JinEnemy : MonoBehaviour {
 		while(once==true) {
 			if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>=DistanceToStart)) {
 				GetComponent<Animator>().SetInteger("Position", 999);
-				@once = false;
+				once = false;
 			}
 			yield return new WaitForSeconds(0.5f);
 		}
 		// Waits for the Animator to report state 1 before the enemy starts walking.
-		while(!(@once)) {
-			if(GetComponent<Animator>().GetInteger("Position")==1) @once = true;
+		while(!(once)) {
+			if(GetComponent<Animator>().GetInteger("Position")==1) once = true;
 			yield return new WaitForSeconds(0.1f);
 		}
 		// Walks left each 0.01 s tick until it reaches StopX past the player; the move uses
@@ -38,33 +38,33 @@ public class @JinEnemy : MonoBehaviour {
 				if(Body.GetComponent<IfTouchBoolean>().@bool==true) {
 					GetComponent<Animator>().SetInteger("Position", 101);
 					Destroy(gameObject, 2);
-					@once = false;
+					once = false;
 				}
 				if(Head.GetComponent<IfTouchBoolean>().@bool==true) {
 					GetComponent<Animator>().SetInteger("Position", 102);
 					Destroy(gameObject, 2);
-					@once = false;
+					once = false;
 				}
 				if(FootR.GetComponent<IfTouchBoolean>().@bool==true || FootL.GetComponent<IfTouchBoolean>().@bool==true) {
 					GetComponent<Animator>().SetInteger("Position", 103);
 					Destroy(gameObject, 2);
-					@once = false;
+					once = false;
 				}
 				Vector3 walkPos = transform.position;
 				walkPos.x = transform.position.x-WalkSpeed*Time.deltaTime;
 				transform.position = walkPos;
-			} else @once = false;
+			} else once = false;
 			yield return new WaitForSeconds(0.01f);
 		}
 		// Runs once; if no hit code was set, the enemy reached the player and both Animators
 		// switch to the 99 caught state.
-		while(!(@once)) {
+		while(!(once)) {
 			if(GetComponent<Animator>().GetInteger("Position")!=101 && GetComponent<Animator>().GetInteger("Position")!=102 && GetComponent<Animator>().GetInteger("Position")!=103) {
 				GetComponent<Animator>().SetInteger("Position", 2);
 				Player.GetComponent<Animator>().SetInteger("Movement", 99);
 				Player.GetComponent<Animator>().SetInteger("Touchpad", 99);
 			}
-			@once = true;
+			once = true;
 			yield return new WaitForSeconds(0.1f);
 		}
 	}

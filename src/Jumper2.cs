@@ -2,23 +2,23 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @Jumper2 : MonoBehaviour {
+public class Jumper2 : MonoBehaviour {
 
 	public GameObject Player;
 	public GameObject Monster;
 	bool once;
 	bool once2;
 
-	public @Jumper2 () {}
+	public Jumper2 () {}
 	
 	public virtual IEnumerator Start (){
 		// The monster is triggered when the player passes x -53.52128, which Jumpper also uses as
 		// its boundary.
-		while(!(@once)) {
-			if(Player.GetComponent<FlashLight>().TorchIsOn==true) @once2 = false;
+		while(!(once)) {
+			if(Player.GetComponent<FlashLight>().TorchIsOn==true) once2 = false;
 			if(!(Player.transform.position.x<=-53.52128f)) {
 				Monster.SetActive(true);
-				@AudioController.Play("monster2", (float) 1, (float) 0, (float) 0);
+				AudioController.Play("monster2", 1f, 0, 0);
 				Player.GetComponent<PointGo2>().DisableWalking = true;
 				Camera.main.GetComponent<Inventory>().Showing = false;
 				Camera.main.GetComponent<TouchPauseMenu>().enabled = false;
@@ -33,35 +33,35 @@ public class @Jumper2 : MonoBehaviour {
 					Camera.main.orthographicSize = 1.2f;
 				}
 				Player.GetComponent<FlashLight>().ButtonNotWorking = true;
-				@once = true;
+				once = true;
 			}
 			yield return new WaitForSeconds(0.05f);
 		}
-		while(@once==true) {
+		while(once==true) {
 			// The torch button only works again after the monster dialogue ends.
 			if(Monster.GetComponent<Dialogue>().Finished==true) {
 				Player.GetComponent<FlashLight>().ButtonNotWorking = false;
-				@once = false;
+				once = false;
 			}
 			yield return new WaitForSeconds(0.05f);
 		}
-		while(!(@once)) {
+		while(!(once)) {
 			// The monster hides when the torch goes off; the HUD and camera follow come back only
 			// when the torch is lit again.
 			if(!(Player.GetComponent<FlashLight>().TorchIsOn)) {
 				Monster.SetActive(false);
-				@once = true;
+				once = true;
 			}
 			yield return new WaitForSeconds(0.05f);
 		}
-		while(@once==true) {
+		while(once==true) {
 			if(Player.GetComponent<FlashLight>().TorchIsOn==true) {
 				if(Camera.main) {
 					Camera.main.GetComponent<Inventory>().Showing = true;
 					Camera.main.GetComponent<TouchPauseMenu>().enabled = true;
 					Camera.main.GetComponent<CameraFollow>().enabled = true;
 				}
-				@once = false;
+				once = false;
 			}
 			yield return new WaitForSeconds(0.05f);
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @KhEnemy : MonoBehaviour {
+public class KhEnemy : MonoBehaviour {
 	
 	public Transform Player;
 	public float MinSpeed;
@@ -28,10 +28,10 @@ public class @KhEnemy : MonoBehaviour {
 	/// A tap kills the enemy: state 999 and destruction after 1 s; later taps are ignored.
 	/// </summary>
 	public virtual void OnMouseDown (){
-		if(!(@once)) {
+		if(!(once)) {
 			GetComponent<Animator>().SetInteger("Position", 999);
 			Destroy(gameObject, 1);
-			@once = true;
+			once = true;
 		}
 	}
 	
@@ -39,7 +39,7 @@ public class @KhEnemy : MonoBehaviour {
 		// Height and speed are rolled once per spawn from the inspector ranges.
 		RandomHeight = UnityEngine.Random.RandomRange(MinHeight, MaxHeight);
 		RandomSpeed = UnityEngine.Random.RandomRange(MinSpeed, MaxSpeed);
-		while(!(@once2)) {
+		while(!(once2)) {
 			// Checked every 0.2 s; a dead enemy (999) cannot start an attack.
 			if(!(Mathf.Abs(transform.position.x-Player.position.x)>=DistncToAtack) && !(GetComponent<Animator>().GetInteger("Position")==999)) {
 				Attacking = true;
@@ -47,7 +47,7 @@ public class @KhEnemy : MonoBehaviour {
 				// Movement and Touchpad 99 set the player's caught state.
 				Player.GetComponent<Animator>().SetInteger("Movement", 99);
 				Player.GetComponent<Animator>().SetInteger("Touchpad", 99);
-				@once2 = true;
+				once2 = true;
 			}
 			yield return new WaitForSeconds(0.2f);
 		}

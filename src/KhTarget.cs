@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @KhTarget : MonoBehaviour {
+public class KhTarget : MonoBehaviour {
 	
 	public float TargetX;
 	public float TargetY;
@@ -21,7 +21,7 @@ public class @KhTarget : MonoBehaviour {
 	public float Life;
 	public float HitPower;
 	
-	public @KhTarget () {
+	public KhTarget () {
 		// 51 damage with 100 life means two bullet hits bring Life below zero.
 		Life = 100;
 		HitPower = 51;
@@ -39,7 +39,7 @@ public class @KhTarget : MonoBehaviour {
 	public virtual IEnumerator Start (){
 		RandomHeight = UnityEngine.Random.RandomRange(MinHeight, MaxHeight);
 		RandomSpeed = UnityEngine.Random.RandomRange(MinSpeed, MaxSpeed);
-		while(!(@once2)) {
+		while(!(once2)) {
 			// State 997 is excluded, so a target in that state neither moves nor attacks.
 			if(!(Mathf.Abs(transform.position.x-TargetX)>=DistncToAtack) && !(GetComponent<Animator>().GetInteger("Position")==997)) {
 				Attacking = true;
@@ -47,7 +47,7 @@ public class @KhTarget : MonoBehaviour {
 				// The attack animation gets 0.5 s before the shared end flag is set.
 				yield return new WaitForSeconds(0.5f);
 				GunRange.TheEnd = true;
-				@once2 = true;
+				once2 = true;
 			}
 			yield return new WaitForSeconds(0.2f);
 		}

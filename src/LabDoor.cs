@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @LabDoor : MonoBehaviour {
+public class LabDoor : MonoBehaviour {
 	
 	public GameObject Player;
 	bool once = true;
@@ -15,12 +15,12 @@ public class @LabDoor : MonoBehaviour {
 			// Opens within 1 unit and closes beyond it; once2 tracks the open state so each
 			// animation plays only when the state changes.
 			if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)>1)&& once2==true) {
-				GetComponent<Animation>().Play(@Animation1);
-				@once2 = false;
+				GetComponent<Animation>().Play(Animation1);
+				once2 = false;
 			}
 			if(!(Mathf.Abs(Player.transform.position.x-transform.position.x)<=1)&&!(once2)) {
-				GetComponent<Animation>().Play(@Animation2);
-				@once2 = true;
+				GetComponent<Animation>().Play(Animation2);
+				once2 = true;
 			}
 			// once is never cleared, so the door keeps polling as long as this object is alive.
 			yield return new WaitForSeconds(0.01f);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @LongTouchEp4 : MonoBehaviour {
+public class LongTouchEp4 : MonoBehaviour {
 	
 	public GameObject Player;
 	public Camera MainCam;
@@ -29,10 +29,10 @@ public class @LongTouchEp4 : MonoBehaviour {
 				// off and on.
 				StartCoroutine(Scan());
 				// once blocks a second Timer until 0.5 s after release.
-				if(!(@once) && Second==0) {
+				if(!(once) && Second==0) {
 					Player.GetComponent<Animator>().SetInteger("Position", 110);
 					StartCoroutine("Timer");
-					@once = true;
+					once = true;
 				}
 			}
 		} else {
@@ -42,31 +42,31 @@ public class @LongTouchEp4 : MonoBehaviour {
 		}
 		// Success once Second exceeds MaxSecond, so the default 3 needs about four ticks of
 		// holding; it happens only once.
-		if(!(Second<=MaxSecond)&& !(@once2)) {
+		if(!(Second<=MaxSecond)&& !(once2)) {
 			Succeful = true;
 			Player.GetComponent<Animator>().SetInteger("Position", 108);
 			ObjeToActive.SetActive(true);
-			Scanner.SetActive(false);;
+			Scanner.SetActive(false);
 			// Component names are looked up as strings; each one must exist on this object and be
 			// a Behaviour.
 			for(int i=0; i<ComponentToActive.Length; i++) (GetComponent(ComponentToActive[i]) as Behaviour).enabled = true;
 			for(int i=0; i<ComponentToDeactive.Length; i++) (GetComponent(ComponentToDeactive[i]) as Behaviour).enabled = false;
-			@once2 = true;
+			once2 = true;
 		}
 	}
 	
 	public virtual void OnMouseDown (){
-		@check = true;
+		check = true;
 	}
 	
 	public virtual IEnumerator OnMouseUp (){
-		if(!(@Succeful)) Player.GetComponent<Animator>().SetInteger("Position", 0);
-		@check = false;
+		if(!(Succeful)) Player.GetComponent<Animator>().SetInteger("Position", 0);
+		check = false;
 		StopCoroutine("Timer");
 		Second = 0;
 		Scanner.SetActive(false);
 		yield return new WaitForSeconds(0.5f);
-		@once = false;
+		once = false;
 	}
 	
 	public virtual IEnumerator Timer (){

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class @MapRoad : MonoBehaviour {
+public class MapRoad : MonoBehaviour {
 
 	public GameObject Lamp;
 	public GameObject UvLamp;
@@ -22,7 +22,7 @@ public class @MapRoad : MonoBehaviour {
 				if(once2==true) {
 					yield return new WaitForSeconds(1f);
 					CameraMap.SetActive(true);
-					@once2 = false;
+					once2 = false;
 				}
 			}
 			// With the UV lamp on the Map shows, whether or not the main lamp is on.

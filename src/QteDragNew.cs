@@ -91,7 +91,6 @@ public class QteDragNew : MonoBehaviour
 				
 			}
 		}
-		;
 		
 		if (ShowButton == bbc)
 		{
@@ -99,7 +98,6 @@ public class QteDragNew : MonoBehaviour
 			(GetComponent(typeof(Animator)) as Animator).SetInteger("Motion",105);
 			
 		}
-		;
 		
 		// Slowing Time.timeScale also slows WaitForSeconds in QteEnd, so its 0.1 s wait lasts
 		// about 0.67 s of real time at 0.15.
@@ -212,7 +210,6 @@ public class QteDragNew : MonoBehaviour
 					
 					Pushed = bbc;
 				}
-				;
 				
 				if ((UpToDown==false) && (MouseDownPos.y < MouseUpPos.y) && (dist > Screen.height / 3) && (Timer < 150) && (XxDist < Screen.height / 4))
 				{
@@ -221,7 +218,6 @@ public class QteDragNew : MonoBehaviour
 				}
 				
 			}
-			;
 			
 			if (( Vertical == false ) && (TimeToPushBtn == bbc))
 			{
@@ -231,7 +227,6 @@ public class QteDragNew : MonoBehaviour
 					
 					Pushed = bbc;
 				}
-				;
 				
 				if ((RightToLeft == false) && (MouseDownPos.x < MouseUpPos.x) && (dist > Screen.height / 3) && (Timer < 150) && (YyDist < Screen.height / 4))
 				{
