@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class CheckOpenGl : MonoBehaviour
@@ -15,7 +14,7 @@ public class CheckOpenGl : MonoBehaviour
 		Resolution[] resolutions = Screen.resolutions;
 		Debug.Log (resolutions);
 		foreach (Resolution resolution in resolutions)
-		Resolutionn = RuntimeServices.op_Addition (RuntimeServices.op_Addition (resolution.width, "x"), resolution.height);
+		Resolutionn = resolution.width + "x" + resolution.height;
 		
 		// Switches to the first listed resolution in fullscreen.
 		Screen.SetResolution (resolutions[0].width, resolutions[0].height, true);
@@ -31,6 +30,6 @@ public class CheckOpenGl : MonoBehaviour
 	public void OnGUI ()
 	{
 		FPS = 1.0f / deltaTime;
-		GUI.Button (new Rect (5, yy, 400, 20), RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition (RuntimeServices.op_Addition ("Res:", Resolutionn), "  GraphicRam:"), SystemInfo.graphicsMemorySize), "  FPS:"), FPS));
+		GUI.Button (new Rect (5, yy, 400, 20), "Res:" + Resolutionn + "  GraphicRam:" + SystemInfo.graphicsMemorySize + "  FPS:" + FPS);
 	}
 }

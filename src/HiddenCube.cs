@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -81,7 +80,7 @@ public class HiddenCube : MonoBehaviour
             ((Animation) GetComponent(typeof (Animation))).Play(AnimName);
             // Stores the collectible under the key "item" plus its number, with the number as its
             // value, and saves at once so the unlock persists.
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("item", itemnumber), itemnumber);
+            PlayerPrefs.SetInt("item" + itemnumber, itemnumber);
             PlayerPrefs.Save();
             finished = true;
             // The player is locked in place for 4 s while the reveal animation plays.
