@@ -35,7 +35,6 @@ public class DragFingerQTE : MonoBehaviour
 		bool sa = true ;
 
 
-		Vector3 meye = Input.mousePosition ;
 
 
 

@@ -35,22 +35,12 @@ public class FirstCamera : MonoBehaviour
                             ((Animator) Player.GetComponent(typeof (Animator))).SetInteger("Position", 102);
                             // Snaps the player to a fixed x and sets a fixed negative x scale, so
                             // the cutscene always starts from the same pose and facing.
-                            float x;
-                            float a = x = -4.966f;
-                            Vector3 y;
-                            Vector3 b = y = Player.transform.position;
-                            float z;
-                            b.x = z = a;
-                            Vector3 aa;
-                            Player.transform.position = aa = b;
-                            float _as;
-                            float g = _as = -0.09530669f;
-                            Vector3 bb;
-                            Vector3 h = bb = Player.transform.localScale;
-                            float by;
-                            h.x = by = g;
-                            Vector3 _do;
-                            Player.transform.localScale = _do = h;
+                            Vector3 position = Player.transform.position;
+                            position.x = -4.966f;
+                            Player.transform.position = position;
+                            Vector3 scale = Player.transform.localScale;
+                            scale.x = -0.09530669f;
+                            Player.transform.localScale = scale;
                             Cinema.SetActive(true);
                             // Set only after the cutscene starts, so the loop ends and the
                             // cutscene never fires twice.

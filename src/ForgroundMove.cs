@@ -21,12 +21,9 @@ public class ForgroundMove : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        float a = Player.transform.position.x;
-        Vector3 b = transform.position;
-        float h;
-        b.x = h = a;
-        Vector3 i;
-        transform.position = i = b;
+        Vector3 position = transform.position;
+        position.x = Player.transform.position.x;
+        transform.position = position;
     }
 
     public virtual void Main()

@@ -36,40 +36,17 @@ public class GetColorSecondPerson : MonoBehaviour
             bb = ((SpriteRenderer) GetClosestObject("floor2").GetComponent(typeof (SpriteRenderer))).color.b;
         }
 
-        SpriteRenderer[] a = null;
-        a = GetComponentsInChildren<SpriteRenderer>();
-        int b = 0;
-        SpriteRenderer[] g = a;
-        int h;
-        float i;
-        Color j;
-        float r;
-        Color x;
-        float y;
-        Color z;
-        for (h = ((Array) g).Length; b < h; b++)
-            if (!(g[b].gameObject.name == "omit1"))
-                if (!(g[b].gameObject.name == "omit2"))
-                    if (!(g[b].gameObject.name == "omit3"))
+        SpriteRenderer[] sprites = GetComponentsInChildren<SpriteRenderer>();
+        for (int i = 0; i < sprites.Length; i++)
+            if (!(sprites[i].gameObject.name == "omit1"))
+                if (!(sprites[i].gameObject.name == "omit2"))
+                    if (!(sprites[i].gameObject.name == "omit3"))
                     {
-                        i = rr;
-                        j = g[b].color;
-                        float hh;
-                        j.r = hh = i;
-                        Color _if;
-                        g[b].color = _if = j;
-                        r = gg;
-                        x = g[b].color;
-                        float _in;
-                        x.g = _in = r;
-                        Color _is;
-                        g[b].color = _is = x;
-                        y = bb;
-                        z = g[b].color;
-                        float me;
-                        z.b = me = y;
-                        Color ok;
-                        g[b].color = ok = z;
+                        Color color = sprites[i].color;
+                        color.r = rr;
+                        color.g = gg;
+                        color.b = bb;
+                        sprites[i].color = color;
                     }
     }
 
@@ -79,22 +56,17 @@ public class GetColorSecondPerson : MonoBehaviour
     /// </summary>
     public virtual GameObject GetClosestObject(string tag)
     {
-        GameObject[] a = default(GameObject[]);
-
-        if (GameObject.FindGameObjectsWithTag("floor2") != null)
-            a = GameObject.FindGameObjectsWithTag("floor2");
-        GameObject b = null;
-        int g = 0;
-        GameObject[] h = a;
-        for (int i = ((Array) h).Length; g < i; g++)
+        GameObject[] floors = GameObject.FindGameObjectsWithTag("floor2");
+        GameObject closest = null;
+        for (int i = 0; i < floors.Length; i++)
         {
-            if (!b)
-                b = h[g];
-            if (!(Vector2.Distance(transform.position, h[g].transform.position) > Vector2.Distance(transform.position, b.transform.position)))
-                b = h[g];
+            if (!closest)
+                closest = floors[i];
+            if (!(Vector2.Distance(transform.position, floors[i].transform.position) > Vector2.Distance(transform.position, closest.transform.position)))
+                closest = floors[i];
         }
 
-        return b;
+        return closest;
     }
 
     public virtual void Main()

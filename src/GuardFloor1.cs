@@ -35,14 +35,9 @@ public class GuardFloor1 : MonoBehaviour
             if (((IfTouchPlayAnimation) Vase.GetComponent(typeof (IfTouchPlayAnimation))).EndAnimBool == true)
             {
                 ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 3);
-                float i;
-                float a = i = -0.1115915f;
-                Vector3 j;
-                Vector3 b = j = transform.localScale;
-                float r;
-                b.x = r = a;
-                Vector3 x;
-                transform.localScale = x = b;
+                Vector3 scale = transform.localScale;
+                scale.x = -0.1115915f;
+                transform.localScale = scale;
                 once = true;
             }
 
@@ -53,14 +48,9 @@ public class GuardFloor1 : MonoBehaviour
         {
             if (!(transform.position.x <= Player.transform.position.x + 1))
             {
-                float aa;
-                float g = aa = -0.1115915f;
-                Vector3 _as;
-                Vector3 h = _as = transform.localScale;
-                float bb;
-                h.x = bb = g;
-                Vector3 by;
-                transform.localScale = by = h;
+                Vector3 scale = transform.localScale;
+                scale.x = -0.1115915f;
+                transform.localScale = scale;
                 once4 = true;
             }
             else
@@ -86,24 +76,11 @@ public class GuardFloor1 : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        float a;
-        Vector3 b;
-        float g;
-        Vector3 h;
-        float i;
-        Vector3 j;
-        float r;
-        Vector3 x;
-        float y;
-        Vector3 z;
         if (once4 == true)
         {
-            a = transform.position.x - 4*Time.deltaTime;
-            b = transform.position;
-            float _as;
-            b.x = _as = a;
-            Vector3 bb;
-            transform.position = bb = b;
+            Vector3 position = transform.position;
+            position.x = transform.position.x - 4*Time.deltaTime;
+            transform.position = position;
         }
 
         if (!((IfTouchPlayAnimation) Vase.GetComponent(typeof (IfTouchPlayAnimation))).EndAnimBool)
@@ -115,18 +92,12 @@ public class GuardFloor1 : MonoBehaviour
                 if (!once3)
                 {
                     ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 4);
-                    g = -0.1115915f;
-                    h = transform.localScale;
-                    float _do;
-                    h.x = _do = g;
-                    Vector3 gg;
-                    transform.localScale = gg = h;
-                    i = transform.position.x - WalkSpeed*Time.deltaTime;
-                    j = transform.position;
-                    float _if;
-                    j.x = _if = i;
-                    Vector3 _in;
-                    transform.position = _in = j;
+                    Vector3 scale = transform.localScale;
+                    scale.x = -0.1115915f;
+                    transform.localScale = scale;
+                    Vector3 position = transform.position;
+                    position.x = transform.position.x - WalkSpeed*Time.deltaTime;
+                    transform.position = position;
                 }
             }
             else
@@ -138,18 +109,12 @@ public class GuardFloor1 : MonoBehaviour
                 if (once3 == true)
                 {
                     ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 4);
-                    r = 0.1115915f;
-                    x = transform.localScale;
-                    float me;
-                    x.x = me = r;
-                    Vector3 ok;
-                    transform.localScale = ok = x;
-                    y = transform.position.x + WalkSpeed*Time.deltaTime;
-                    z = transform.position;
-                    float _or;
-                    z.x = _or = y;
-                    Vector3 rr;
-                    transform.position = rr = z;
+                    Vector3 scale = transform.localScale;
+                    scale.x = 0.1115915f;
+                    transform.localScale = scale;
+                    Vector3 position = transform.position;
+                    position.x = transform.position.x + WalkSpeed*Time.deltaTime;
+                    transform.position = position;
                 }
             }
             else

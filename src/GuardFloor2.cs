@@ -43,25 +43,15 @@ public class GuardFloor2 : MonoBehaviour
     {
         if (once == true)
         {
-            float a;
-            Vector3 b;
-            float g;
-            Vector3 h;
             if (!(transform.position.x <= Player.transform.position.x + 1))
             {
                 ((Animator) GetComponent(typeof (Animator))).SetInteger("Position", 5);
-                a = -0.1115915f;
-                b = transform.localScale;
-                float r;
-                b.x = r = a;
-                Vector3 x;
-                transform.localScale = x = b;
-                g = transform.position.x - Speed*Time.deltaTime;
-                h = transform.position;
-                float z;
-                h.x = z = g;
-                Vector3 aa;
-                transform.position = aa = h;
+                Vector3 scale = transform.localScale;
+                scale.x = -0.1115915f;
+                transform.localScale = scale;
+                Vector3 position = transform.position;
+                position.x = transform.position.x - Speed*Time.deltaTime;
+                transform.position = position;
             }
             else
             {

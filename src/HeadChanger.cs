@@ -19,20 +19,12 @@ public class HeadChanger : MonoBehaviour
     /// </summary>
     public virtual void OnEnable()
     {
-        int a = 256;
-        Color b = ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color;
-        int g;
-        Color h;
-        float i;
-        b.a = i = a;
-        Color j;
-        ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color = j = b;
-        g = 0;
-        h = ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color;
-        float r;
-        h.a = r = g;
-        Color x;
-        ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color = x = h;
+        Color sinaColor = ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color;
+        sinaColor.a = 256;
+        ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color = sinaColor;
+        Color amadoColor = ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color;
+        amadoColor.a = 0;
+        ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color = amadoColor;
         AmadoEye.SetActive(false);
         AmadoMouth.SetActive(false);
     }
@@ -42,20 +34,12 @@ public class HeadChanger : MonoBehaviour
     /// </summary>
     public virtual void OnDisable()
     {
-        int a = 0;
-        Color b = ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color;
-        int g;
-        Color h;
-        float i;
-        b.a = i = a;
-        Color j;
-        ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color = j = b;
-        g = 256;
-        h = ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color;
-        float r;
-        h.a = r = g;
-        Color x;
-        ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color = x = h;
+        Color sinaColor = ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color;
+        sinaColor.a = 0;
+        ((SpriteRenderer) SinaHead.GetComponent(typeof (SpriteRenderer))).color = sinaColor;
+        Color amadoColor = ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color;
+        amadoColor.a = 256;
+        ((SpriteRenderer) AmadoHead.GetComponent(typeof (SpriteRenderer))).color = amadoColor;
         AmadoEye.SetActive(true);
         AmadoMouth.SetActive(true);
     }

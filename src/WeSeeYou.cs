@@ -28,10 +28,8 @@ public class WeSeeYou : MonoBehaviour {
 				if(Vase.GetComponent<IfTouchPlayAnimation>().EndAnimBool == ok){
 					Player.GetComponent<PointGo2>().DisableWalking = true;
 					Player.GetComponent<Animator> ().SetInteger ("Position", 102);
-					float Tempy = -25.23f;
-					Player.transform.position = new Vector3(Tempy,Player.transform.position.y,Player.transform.position.z);
-					Tempy = 0.09530669f;
-					Player.transform.localScale = new Vector3(Tempy,Player.transform.localScale.y,Player.transform.localScale.z);
+					Player.transform.position = new Vector3(-25.23f,Player.transform.position.y,Player.transform.position.z);
+					Player.transform.localScale = new Vector3(0.09530669f,Player.transform.localScale.y,Player.transform.localScale.z);
 					Cinema.SetActive(true);
 					once = true;
 				}
