@@ -19,10 +19,10 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
     /// </summary>
     public System.Collections.IEnumerator OnMouseDown()
     {
-        var BBB = false;
-        var AAA = false;
+        var reached = false;
+        var zoomed = false;
 
-        while (BBB == false)
+        while (reached == false)
             {
         if(Mathf.Abs (Player.transform.position.x - transform.position.x) < 0.5f)
            if(((PointGo2) Player.GetComponent(typeof(PointGo2))).MidAnimation == true)
@@ -30,22 +30,22 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
                     ((PointGo2) Player.GetComponent(typeof(PointGo2))).DisableWalking = true;
                     ((Animator) Player.GetComponent(typeof(Animator))).speed = 0.001f;
                     ((CameraFollow) MainCamera.GetComponent(typeof(CameraFollow))).Following = false;
-                    BBB = true;
+                    reached = true;
                     }
             yield return new WaitForSeconds(0.1f);
             }
 
-        while (AAA == false)
+        while (zoomed == false)
                 {
                 // Zooms in and lowers the camera by speed per step until the size is under 1.2 and
                 // the camera is at or below this object.
                 if (((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize > 1.1f ) ((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize -= speed;
                 if (MainCamera.transform.position.y > transform.position.y) MainCamera.transform.position = new Vector3(MainCamera.transform.position.x,MainCamera.transform.position.y - speed, MainCamera.transform.position.z);
-                if(!AAA) if(((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize < 1.2f ) if(MainCamera.transform.position.y <= transform.position.y)
+                if(!zoomed) if(((Camera) MainCamera.GetComponent(typeof(Camera))).orthographicSize < 1.2f ) if(MainCamera.transform.position.y <= transform.position.y)
                             {
                             // BackToNormal runs separately, so this coroutine ends at once.
                             StartCoroutine( BackToNormal());                         
-                            AAA = true;
+                            zoomed = true;
                             }             
                yield return new WaitForSeconds(0.01f);         
 			   }
@@ -56,7 +56,7 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
  			// Plays the audio only when AudioName is set.
  			if(AudioName != string.Empty)AudioController.Play(AudioName);            
 
-            bool BBB = false;
+            bool finished = false;
         // Without EndByDialog, control returns on a timer: 3 seconds, then camera follow, 2 more,
         // then walking.
         if(EndByDialog == false || ((Dialogue) GetComponent(typeof(Dialogue))).Finished == true)
@@ -73,7 +73,7 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
 
         else
         {
-                while (BBB == false)
+                while (finished == false)
                         {
 
                         // With EndByDialog, everything waits on Finished, polled every 0.1
@@ -88,7 +88,7 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
                             ((PointGo2) Player.GetComponent(typeof(PointGo2))).DisableWalking = false;
                             if(ObjToActive) ObjToActive.SetActive (true);
                             if(ObjToDeactive) ObjToDeactive.SetActive (false);
-                            BBB = true;
+                            finished = true;
                             }
                             yield return new WaitForSeconds(0.1f);
                         }

@@ -22,16 +22,16 @@ public class LightShake : MonoBehaviour {
 		
 			// Values below zero leave the sprites fully transparent, which gives dark gaps between
 			// flashes.
-			float randomi = Random.Range(-0.3f,MaxAlpha);
+			float randomAlpha = Random.Range(-0.3f,MaxAlpha);
 			int i = 0;
 			while (i < children.Length) {
-				children[i].color = new Color(children[i].color.r,children[i].color.g,children[i].color.b,randomi);
+				children[i].color = new Color(children[i].color.r,children[i].color.g,children[i].color.b,randomAlpha);
 				i++;
 			}	
 			// A spark plays only on bright flashes, and brighter flashes play louder.
-			if (randomi > 0.3f && me)
+			if (randomAlpha > 0.3f && me)
 			{
-				AudioController.Play ("spark",me,randomi + 0.4f,0,0);
+				AudioController.Play ("spark",me,randomAlpha + 0.4f,0,0);
 			}
 			yield return new WaitForSeconds(Random.Range(0.01f,0.2f));
 		}
